@@ -1,0 +1,100 @@
+namespace Aztec {
+	using System;
+    using SELTANIA.Vision;
+
+
+	public class BoundingQuad
+	{ 
+		private double[] edgeLengths;
+		public H edges = new H();
+        public I corner1 = new I(0, 0);
+        public I corner2 = new I(0, 0);
+        public I corner3 = new I(0, 0);
+        public I corner4 = new I(0, 0);
+        private int orderIndex = 0;
+        private double baseAngle = 0;
+		public double Spacing = 0;
+
+		/// <summary>
+		/// bull must hold at least one element, and its elements must be f. The first element gives
+		/// the angle and width, and the last gives the opposite corner.
+		/// </summary>
+		public BoundingQuad(H bull)
+		{	
+			edges = bull;
+            f topLeft = (f) bull.A(0);
+            f bottomRight = (f)bull.A(bull.A() - 1);
+			
+            double ty = topLeft.C().B() - 90;
+
+			baseAngle = ty;
+			
+            double r = topLeft.c();
+            // Turns the width r into x and y offsets along the angle of the first segment less 90
+            // degrees. corner2 and corner4 are these offsets applied in opposite directions from
+            // corner1 and corner3, rounded to whole pixels.
+            double ln = r * System.Math.Cos(j.A(ty));
+            double lm = r * System.Math.Sin(j.A(ty));
+
+			corner1 = topLeft.dq;
+            corner2 = new I(System.Math.Round(corner1.eo - lm), System.Math.Round(corner1.a + ln));
+
+            corner3 = bottomRight.ds;
+            corner4 = new I(System.Math.Round(corner3.eo + lm), System.Math.Round(corner3.a - ln));
+		}
+		
+		public H GetSegmentList(){
+		H li = new H();
+		
+		for(int i=0; i<edges.A(); i++){
+            f m = (f)edges.A(i);
+            li.A((object)m.C());
+		}
+		
+		return li;
+		}
+		
+        public G[] GetSegments() {
+            G[] li = new G[edges.A()];
+ 
+            for (int i = 0; i < edges.A(); i++) {
+                f m = (f)edges.A(i);
+            li[i] = m.C();
+		}
+		return li;
+		}
+		
+        public double FirstEdgeLength() {
+           return ((f)edges.A(0)).C().B();
+        }
+		public double FirstEdgeWidth() {
+            return ((f)edges.A(0)).c();
+		}
+		public void SetEdgeLengths(double[] lengths) {
+		edgeLengths = lengths;
+		}
+		public double[] EdgeLengths() {
+		return edgeLengths;
+		}
+        public void SetOrderIndex(int index) {
+            orderIndex = index;
+        }
+       public int OrderIndex() {
+            return orderIndex;
+        }
+		public double BaseAngle() {
+		return baseAngle;
+		}
+		/// <summary>
+		/// Draws every edge segment over img1 and writes the result to filename.
+		/// </summary>
+		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
+		J li = new J(img1);
+		for(int i=0; i<edges.A(); i++){
+            G rCircle = ((f)edges.A(i)).C();
+            li.A(rCircle);
+		}
+		li.A(filename);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+namespace Aztec {
+    using SELTANIA.Vision;
+	public class FloodFiller{
+		private I seed = null;
+        private SELTANIA.Vision.RImage image = null;
+
+		private H queue = new H();
+
+		public FloodFiller(SELTANIA.Vision.RImage image0, I seedPoint, bool resetMarks)
+		{
+			seed = seedPoint;
+			image = image0;
+            if (resetMarks) image.ResetMarks();
+			queue.A((object) seedPoint);
+		}
+
+        /// <summary>
+        /// Takes the next point in breadth-first order and returns null once the queue is empty.
+        /// All 8 neighbours are marked so they are looked at only once, but only white ones are
+        /// queued. The seed itself is never marked here.
+        /// </summary>
+        public I Next() {
+			if(queue.A() == 0)return null;
+			
+                I pt = (I) queue.A(0);
+			queue.RemoveAt(0);
+			for(int i=1; i<=8; i++){
+                    I pt2 = image.Neighbor(pt, i);
+				if(pt2 != null && !(image.IsMarked(pt2))){
+					image.MarkPoint(pt2);
+					if(image.GetPixel(pt2) == SELTANIA.Vision.RImage.White){
+						queue.A((object) pt2);
+					}
+				} 
+
+			}
+			return pt;
+		}
+	}
+}
