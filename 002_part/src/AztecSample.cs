@@ -10,7 +10,7 @@ public class AztecSample {
  /// <summary>
  /// Paths are relative to the current directory printed at startup.
  /// </summary>
- private String dir = @"azimages\";
+ private String dir = "azimages" + System.IO.Path.DirectorySeparatorChar;
  [STAThreadAttribute()]
  public static void Main(String[] args)
  {

@@ -62,6 +62,7 @@ namespace Aztec {
     private static int ModeDigit = 5;
     private static int ModeBinary = 6;
     private static int MixedLatchUpper = 29;
+    private static int MixedLatchPunct = 30;
     private static int PunctLatchUpper = 31;
     private static int DigitLatchUpper = 14;
     private static int PunctShift = 0;
@@ -75,6 +76,7 @@ namespace Aztec {
     protected int RetryLimit = 23;
     public SELTANIA.Vision.Aztec.AztecData DecodeMessage(int wordSize, int layer, int dataCount, BitBuffer input) {
       int[] words = new int[input.GetLength() / wordSize];
+      if (input.GetLength() % wordSize > 0) input.TakeFront(input.GetLength() % wordSize);
       for (var i = words.GetLength(0) - 1; i >= 0; i--) words[i] = input.TakeFront(wordSize);
       var block = new int[(int)(System.Math.Pow(2, wordSize) - 1)];
       for (var i = 0; i < block.GetLength(0); i++) block[i] = 0;
@@ -141,9 +143,9 @@ namespace Aztec {
             buffer.TakeFront(5);
           }
           var value = 0;
-          value = buffer.PeekFront(5) - 1;
+          value = buffer.TakeFront(5) - 1;
           this.Layers = value;
-          value = buffer.PeekFront(5) - 1;
+          value = buffer.TakeFront(5) - 1;
           this.LayerIndex = value;
         }
       }
@@ -172,7 +174,7 @@ namespace Aztec {
       var lastValue = -1;
       var code = -1;
       this.ReadHeader(wordSize, buffer);
-      while (buffer.GetLength() > 0) {
+      while (buffer.GetLength() > 0 && (count <= 0 || outCount < count)) {
         if (buffer.GetLength() < wordSize) {
           if (System.Math.Pow(2, buffer.GetLength()) - 1 == buffer.PeekFront(buffer.GetLength())) break;
         }
@@ -282,6 +284,12 @@ namespace Aztec {
             shiftCount = 0;
             consumed = true;
           }
+          if (MixedLatchPunct == code) {
+            mode = ModePunct;
+            previousMode = ModePunct;
+            shiftCount = 0;
+            consumed = true;
+          }
           if (BinaryShift == code) {
             mode = ModeBinary;
             previousMode = ModeMixed;
@@ -340,15 +348,16 @@ namespace Aztec {
                 var flagCode = buffer.PeekFront(5);
                 if (flagCode == 0) {
                   buffer.TakeFront(5);
-                  var flagLength = buffer.PeekFront(3);
-                  if (flagLength == 0) {
-                    buffer.TakeFront(3);
-                  } else {
+                  var flagLength = buffer.TakeFront(3);
+                  if (flagLength != 0) {
                     int[] flagData = this.ReadCodewords(wordSize, buffer, flagLength, false, ModeDigit, false, false);
                   }
+                  shiftCount++;
+                  continue;
                 }
               }
               var character = CharacterTable[code][mode];
+              if (nested && character == 32) break;
               if (character != -1) {
                 shiftCount++;
                 if (outCount == output.Length) System.Array.Resize(ref output, output.Length * 2);

@@ -143,7 +143,7 @@ namespace SELTANIA.Vision
         /// </summary>
         /// <param name="i">координата на матрицата во облик на I точка</param>
         /// <param name="v">   вредност</param>
-        public void SetPixel(Aztec.GridPoint i, int v)
+        public void SetPixel(global::Aztec.I i, int v)
         {
             this.SetPixel((int)i.a, (int)i.eo, v);
         }
@@ -173,7 +173,7 @@ namespace SELTANIA.Vision
         /// <param name="p">точката во облик на I-точка</param> 
         /// <returns><b> вредноста</b> во п02,р3,сис10 
         /// </returns>
-        public int GetPixel(Aztec.GridPoint p)
+        public int GetPixel(global::Aztec.I p)
         {
             // A null point, such as Neighbor returns off the edge, reads as black.
             if (p == null) return RImage.Black;
@@ -353,12 +353,12 @@ namespace SELTANIA.Vision
         /// <param name="value">вредноста на црвената компонента во пиксел п02,р3,сис10</param>
         public void SetRed(int i, int j, int value)
         {
-            // GetPixel takes (x, y) while SetPixel takes (i, j) swapped, so the colour is read and
-            // written back at the same array cell pixels[j, i].
+            // GetPixel and SetPixel both take the row first, so the colour is read and written
+            // back at the same array cell pixels[j, i].
             int color = GetPixel(i, j);
             // value is not masked; anything above 255 spills into the alpha bits.
             color = (color & 0x0000FFFF) | (value << 16);
-            SetPixel(j, i, color);
+            SetPixel(i, j, color);
         }
 
         /// Го враќа зелената компонента на пиксел
@@ -379,7 +379,7 @@ namespace SELTANIA.Vision
         {
             int color = GetPixel(i, j);
             color = (color & 0x00FF00FF) | (value << 8);
-            SetPixel(j, i, color);
+            SetPixel(i, j, color);
         }
 
         /// Го враќа плавата компонента на пиксел
@@ -400,7 +400,7 @@ namespace SELTANIA.Vision
         {
             int color = GetPixel(i, j);
             color = (color & 0x00FFFF00) | value;
-            SetPixel(j, i, color);
+            SetPixel(i, j, color);
         }
 
         public void ResetMarks()
@@ -410,7 +410,7 @@ namespace SELTANIA.Vision
             marks = new bool[width, height];
         }
 
-        public void MarkPoint(Aztec.GridPoint p)
+        public void MarkPoint(global::Aztec.I p)
         {
             // First index is p.eo and second p.a, matching the axes that Neighbor steps in.
             marks[(int)p.eo, (int)p.a] = true;
@@ -421,7 +421,7 @@ namespace SELTANIA.Vision
             marks[i, j] = true;
         }
 
-        public bool IsMarked(Aztec.GridPoint p)
+        public bool IsMarked(global::Aztec.I p)
         {
             return marks[(int)p.eo, (int)p.a];
         }
@@ -430,7 +430,7 @@ namespace SELTANIA.Vision
             return marks[x, y];
         }
 
-        public bool HasLightNeighbor(Aztec.GridPoint p)
+        public bool HasLightNeighbor(global::Aztec.I p)
         {
 
             // True if any of the four direct neighbours (directions 1, 3, 5, 7) is black, and also
@@ -460,41 +460,41 @@ namespace SELTANIA.Vision
         /// <param name="p"> точка</param> 
         /// <param name="n">насока во п02,р3,сис08</param>
         /// <returns>IPsilon</returns>
-        public Aztec.GridPoint Neighbor(Aztec.GridPoint p, int n)
+        public global::Aztec.I Neighbor(global::Aztec.I p, int n)
         {
             // Directions 1..8 run around the point starting at +eo; a step that would leave the
             // image returns null instead.
             if (n == 1)
                 if (p.eo < this.Width() - 1)
-                    return new Aztec.GridPoint(p.eo + 1, p.a);
+                    return new global::Aztec.I(p.eo + 1, p.a);
 
             if (n == 8)
                 if ((p.eo < this.Width() - 1) && (p.a > 0))
-                    return new Aztec.GridPoint(p.eo + 1, p.a - 1);
+                    return new global::Aztec.I(p.eo + 1, p.a - 1);
 
             if (n == 7)
                 if (p.a > 0)
-                    return new Aztec.GridPoint(p.eo, p.a - 1);
+                    return new global::Aztec.I(p.eo, p.a - 1);
 
             if (n == 6)
                 if ((p.eo > 0) && (p.a > 0))
-                    return new Aztec.GridPoint(p.eo - 1, p.a - 1);
+                    return new global::Aztec.I(p.eo - 1, p.a - 1);
 
             if (n == 5)
                 if (p.eo > 0)
-                    return new Aztec.GridPoint(p.eo - 1, p.a);
+                    return new global::Aztec.I(p.eo - 1, p.a);
 
             if (n == 4)
                 if ((p.eo > 0) && (p.a < Height() - 1))
-                    return new Aztec.GridPoint(p.eo - 1, p.a + 1);
+                    return new global::Aztec.I(p.eo - 1, p.a + 1);
 
             if (n == 3)
                 if (p.a < Height() - 1)
-                    return new Aztec.GridPoint(p.eo, p.a + 1);
+                    return new global::Aztec.I(p.eo, p.a + 1);
 
             if (n == 2)
                 if ((p.a < Height() - 1) && (p.eo < this.Width() - 1))
-                    return new Aztec.GridPoint(p.eo + 1, p.a + 1);
+                    return new global::Aztec.I(p.eo + 1, p.a + 1);
 
             return null;
         }

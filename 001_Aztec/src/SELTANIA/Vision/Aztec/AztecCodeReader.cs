@@ -80,10 +80,10 @@ namespace SELTANIA.Vision.Aztec
                 for (int lineno = 0; lineno < 4; lineno++) {
 					// 角度補正
                     double rotation = borderLines[lineno].B();
-                    // Lines 0 and 1 are diagonals and are turned back by 90 degrees; sides 2 and 3
+                    // Lines 0 and 1 are diagonals and are turned back by 45 degrees; sides 2 and 3
                     // are turned by 180, giving a starting direction for the search below.
-                    if (lineno == 0) rotation -= 90;
-                    if (lineno == 1) rotation -= 90;
+                    if (lineno == 0) rotation -= 45;
+                    if (lineno == 1) rotation -= 45;
                     if (lineno == 2) rotation -= 180;
                     if (lineno == 3) rotation -= 180;
                     

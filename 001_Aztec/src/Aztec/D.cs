@@ -1,0 +1,6 @@
+namespace Aztec {
+  public class D : System.Exception {
+    public D(string message) : base(message) {
+    }
+  }
+}

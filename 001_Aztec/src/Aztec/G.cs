@@ -1,0 +1,29 @@
+namespace Aztec {
+  public class G {
+    public double ea;
+    public double eb;
+    public double ec;
+    public double ed;
+    public G(double x1, double y1, double x2, double y2) {
+      ea = x1;
+      eb = y1;
+      ec = x2;
+      ed = y2;
+    }
+    public static G A(I from, I to) {
+      return new G(from.eo, from.a, to.eo, to.a);
+    }
+    /// <summary>
+    /// Direction from start to end in degrees, with the same convention as I.A.
+    /// </summary>
+    public double B() {
+      return System.Math.Atan2(ed - eb, ec - ea) * 180 / System.Math.PI;
+    }
+    public double A() {
+      return System.Math.Sqrt((ec - ea) * (ec - ea) + (ed - eb) * (ed - eb));
+    }
+    public I a(double distance) {
+      return new I(ea, eb).A(ea, eb, B(), distance);
+    }
+  }
+}

@@ -1,0 +1,72 @@
+using System.Drawing;
+using System.IO;
+using Aztec;
+using SELTANIA.Vision;
+using SELTANIA.Vision.Util;
+using Xunit;
+
+public class RegionTests
+{
+    /// <summary>
+    /// azimages/aztec1.png binarized: its centre module covers pixels 28..31 on both axes and the
+    /// dark ring two modules out 20..39.
+    /// </summary>
+    static RImage Binarized()
+    {
+        RImage bw = K.A(Files.Image("aztec1.png"));
+        bw.ResetMarks();
+        return bw;
+    }
+
+    [Fact]
+    public void RegionFindsTheCentreModuleAndTheRingAroundIt()
+    {
+        RImage bw = Binarized();
+        H points = new H();
+        f centre = new f(bw, new I(29, 29), points);
+        f ring = new f(bw, new I(21, 29), null);
+        Assert.Equal(16, centre.B());
+        Assert.Equal(16, points.A());
+        Assert.Equal(256, ring.B());
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().eo, ring.a().a });
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.a().eo, centre.a().a });
+        Assert.Equal(new[] { 20.0, 20, 39, 39, 39, 20, 20, 39 }, new[] { ring.dz, ring.G, ring.e, ring.F, ring.d, ring.E, ring.g, ring.H });
+    }
+
+    [Fact]
+    public void RegionOutsideTheAreaPropertiesHasNoArea()
+    {
+        SystemProperties.setProperty("minArea", "20");
+        SystemProperties.setProperty("maxArea", "200");
+        try
+        {
+            RImage bw = Binarized();
+            Assert.Equal(0, new f(bw, new I(29, 29), null).B());
+            Assert.Equal(0, new f(bw, new I(21, 29), null).B());
+        }
+        finally
+        {
+            SystemProperties.setProperty("minArea", "0");
+            SystemProperties.setProperty("maxArea", int.MaxValue.ToString());
+        }
+    }
+
+    [Fact]
+    public void BoundingQuadSpansItsRegionsAndSavesTheirSegments()
+    {
+        RImage bw = Binarized();
+        H regions = new H();
+        regions.A((object)new f(bw, new I(29, 29), null));
+        regions.A((object)new f(bw, new I(21, 29), null));
+        BoundingQuad quad = new BoundingQuad(regions);
+        Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.eo, quad.corner1.a, quad.corner2.eo, quad.corner2.a, quad.corner3.eo, quad.corner3.a, quad.corner4.eo, quad.corner4.a });
+        Assert.Equal(2, quad.GetSegments().Length);
+        string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+        quad.SaveOverlay(file, Files.Image("aztec1.png").GetSource());
+        using (Bitmap saved = new Bitmap(file))
+        {
+            Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(22, 22).ToArgb());
+            Assert.NotEqual(Color.Red.ToArgb(), saved.GetPixel(22, 24).ToArgb());
+        }
+    }
+}
