@@ -14,8 +14,9 @@ namespace Aztec {
       int max = 0;
       for (int x = 0; x < image.Width() - 1; x++)
         for (int y = 0; y < image.Height() - 1; y++) {
-          min = System.Math.Min(min, image.GetGray(y, x));
-          max = System.Math.Max(max, image.GetGray(y, x));
+          int gray = image.GetGray(y, x);
+          min = System.Math.Min(min, gray);
+          max = System.Math.Max(max, gray);
         }
       if (max <= min) return;
       for (int x = 0; x < image.Width() - 1; x++)
