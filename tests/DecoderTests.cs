@@ -1,3 +1,4 @@
+using System.Linq;
 using Aztec;
 using SELTANIA.Vision;
 using Xunit;
@@ -39,6 +40,32 @@ public class DecoderTests
         Assert.StartsWith("HELLO WORLD (", Decode(words));
         words[12] ^= 0x2A;
         Assert.Throws<D>(() => Decode(words));
+    }
+
+    /// <summary>
+    /// Reads a message written as pairs of value and bit count, from upper mode, as DecodeMessage
+    /// reads its corrected codewords.
+    /// </summary>
+    class Reader : AztecDecoder
+    {
+        public int[] Read(params int[] codes)
+        {
+            BitBuffer bits = new BitBuffer();
+            for (int i = 0; i < codes.Length; i += 2) bits.AppendValue(codes[i], codes[i + 1]);
+            return ReadCodewords(6, bits, 0, false, 1, false, false);
+        }
+    }
+
+    [Fact]
+    public void CodesReadThroughLatchesShiftsAndFlags()
+    {
+        Reader reader = new Reader();
+        // M/L, B/S of two bytes, then mixed ^A
+        Assert.Equal(new[] { 0xE9, 0xE9, 1 }, reader.Read(29, 5, 31, 5, 2, 5, 0xE9, 8, 0xE9, 8, 2, 5));
+        // P/S, FLG(0) (FNC1), then A
+        Assert.Equal(new[] { 'A' }, reader.Read(0, 5, 0, 5, 0, 3, 2, 5).Select(c => (char)c));
+        // M/L, P/L, two punctuation marks, U/L, A
+        Assert.Equal(new[] { '!', ',', 'A' }, reader.Read(29, 5, 30, 5, 6, 5, 17, 5, 31, 5, 2, 5).Select(c => (char)c));
     }
 
     [Fact]

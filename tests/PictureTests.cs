@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using SELTANIA.Vision;
 using Xunit;
 
@@ -23,6 +24,9 @@ public class PictureTests
         copy.FillHoles();
         Assert.Equal(RImage.White, copy.GetPixel(6, 5));
         Assert.Equal(RImage.Black, picture.GetPixel(6, 5));
+        RImage drawn = new RImage(40, 40);
+        drawn.SetPixel(6, 5, 0x123456);
+        Assert.Equal(0x123456, drawn.Copy().GetPixel(6, 5));
 
         RImage dark = Picture(Color.Black, Color.White);
         dark.RemoveStrayDots();
@@ -32,6 +36,16 @@ public class PictureTests
         for (int x = 0; x < 39; x++) stroke.SetPixel(20, x, RImage.White);
         stroke.ThinStrokes();
         Assert.Equal(RImage.Black, stroke.GetPixel(20, 15));
+    }
+
+    [Fact]
+    public void PictureReadsABitmapOfAnyPixelFormat()
+    {
+        RImage converted = Files.Image("aztec1.png");
+        RImage indexed = new RImage(new Bitmap(Path.Combine(Files.SampleDir, "azimages", "aztec1.png")));
+        for (int x = 0; x < converted.Width(); x++)
+            for (int y = 0; y < converted.Height(); y++)
+                Assert.Equal(converted.GetPixel(x, y), indexed.GetPixel(x, y));
     }
 
     [Fact]

@@ -28,6 +28,7 @@ public class RegionTests
         Assert.Equal(16, centre.B());
         Assert.Equal(16, points.A());
         Assert.Equal(256, ring.B());
+        Assert.Equal(1, new TimeRange(centre, ring, 0).GetWeekCount());
         Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().eo, ring.a().a });
         Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.a().eo, centre.a().a });
         Assert.Equal(new[] { 20.0, 20, 39, 39, 39, 20, 20, 39 }, new[] { ring.dz, ring.G, ring.e, ring.F, ring.d, ring.E, ring.g, ring.H });

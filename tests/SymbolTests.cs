@@ -21,6 +21,7 @@ public class SymbolTests
     {
         Core core = new Core();
         Assert.Equal(new[] { 1, 0, 1, 0, 1, 2 }, new[] { core.GetCell(0, 0), core.GetCell(1, 1), core.GetCell(2, -1), core.GetCell(-3, 2), core.GetCell(-7, -7), core.GetCell(0, 9) });
+        Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { core.GetCell(-7, -6), core.GetCell(-6, -7), core.GetCell(-7, 6), core.GetCell(6, 7) });
         BitBuffer bits = new BitBuffer();
         bits.AppendValue(0x2A, 6);
         bits.AppendValue(0, 34);

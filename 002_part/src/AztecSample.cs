@@ -67,6 +67,7 @@ public class AztecSample {
   RImage rimage = new RImage(image);
   AztecData[] datum = reader.read(rimage);
   rimage = null;
+  image.Dispose();
   image = null;
   
   Console.WriteLine("End "+System.DateTime.Now);
@@ -90,6 +91,7 @@ public class AztecSample {
   System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(tmpImage);
   g.DrawImage(testImage,0,0,testImage.Width,testImage.Height);
   g.Dispose();
+  testImage.Dispose();
   return tmpImage;
  }
   

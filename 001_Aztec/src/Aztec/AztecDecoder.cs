@@ -134,7 +134,7 @@ namespace Aztec {
     protected void ReadHeader(int wordSize, BitBuffer buffer) {
       int[] headerData;
       if (buffer.PeekFront(5) == LatchMixed) {
-        if ((buffer.PeekFront(10) & MixedLatchUpper) == MixedLatchUpper) {
+        if ((buffer.PeekFront(10) & 31) == MixedLatchUpper) {
           buffer.TakeFront(5);
           buffer.TakeFront(5);
           if (buffer.PeekFront(5) == this.LookupCodeword(32, ModeUpper)) {

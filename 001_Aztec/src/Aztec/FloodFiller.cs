@@ -11,13 +11,14 @@ namespace Aztec {
 			seed = seedPoint;
 			image = image0;
             if (resetMarks) image.ResetMarks();
+			image.MarkPoint(seedPoint);
 			queue.A((object) seedPoint);
 		}
 
         /// <summary>
         /// Takes the next point in breadth-first order and returns null once the queue is empty.
         /// All 8 neighbours are marked so they are looked at only once, but only white ones are
-        /// queued. The seed itself is never marked here.
+        /// queued. The seed is marked when the filler is made.
         /// </summary>
         public I Next() {
 			if(queue.A() == 0)return null;

@@ -84,21 +84,21 @@ private class PreviewPanel : Panel{
         protected override void OnPaint(PaintEventArgs pe){
             Graphics g = pe.Graphics;
             // Clears only the top-left 100×100 pixels before the image is drawn at the origin.
-            g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, 100,100));
+            g.FillRectangle(Brushes.White, new Rectangle(0, 0, 100,100));
 			
             if(Owner.image != null)
             	g.DrawImage(Owner.image.GetSource(), new PointF(0,0));
 			if(Owner.points != null){
 				for(int i=0; i<Owner.points.A(); i++){
 					I li = (I) Owner.points.A(i);
-					g.FillRectangle(new SolidBrush(Color.Red), 
+					g.FillRectangle(Brushes.Red, 
 					new Rectangle((int) li.eo,(int) li.a, 1, 1));
 				}
 			}
 			if (Owner.segments != null) {
 				for(int i=0; i<Owner.segments.GetLength(0); i++){
                     if (Owner.segments[i] != null)
-						g.DrawLine(new Pen(Color.Red),
+						g.DrawLine(Pens.Red,
 						(int)(Owner.segments[i].ea), 
 						(int)(Owner.segments[i].eb), 
 						(int)(Owner.segments[i].ec), 

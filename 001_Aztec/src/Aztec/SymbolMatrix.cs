@@ -144,9 +144,8 @@ namespace Aztec
 			if (bigorsmallwaves)
 				c = 4;
 
-			// Frame corner marks sit one cell outside the rings. (c + 1, c + 1) is written twice
-			// with Zero; the later write wins.
-			SetCell(-c - 1, -c, Zero);
+			// Frame corner marks sit one cell outside the rings, three at each corner.
+			SetCell(-c - 1, c, Zero);
         
 			SetCell(-c - 1, c + 1, Zero);
 			
@@ -156,7 +155,7 @@ namespace Aztec
 			
 			SetCell(c + 1, c, One);
 			
-			SetCell(c + 1, c + 1, Zero);
+			SetCell(c, c + 1, Zero);
 			
 			SetCell(c + 1, -c, One);
 			

@@ -9,7 +9,7 @@ namespace Aztec {
       Start = start;
       End = end;
       duration = length;
-      weekCount = end.B() / 24 * 7;
+      weekCount = end.B() / (24 * 7);
     }
     public double GetDuration() {
       return duration;

@@ -21,7 +21,6 @@ namespace Aztec {
       G = F = E = H = seed.a;
       double sumX = 0, sumY = 0;
       int count = 0;
-      image.MarkPoint(seed);
       FloodFiller filler = new FloodFiller(image, seed, false);
       I p;
       while (count <= maxArea && (p = filler.Next()) != null) {

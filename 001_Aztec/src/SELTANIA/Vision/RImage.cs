@@ -33,9 +33,9 @@ namespace SELTANIA.Vision
             System.Drawing.Imaging.BitmapData bd;
             System.Drawing.Rectangle imageRect = new System.Drawing.Rectangle(0, 0, width, height);
 
-            // Locks the bitmap in its native format; only 32bppArgb is read with 4 bytes per
-            // pixel, and every other format is treated as 3 bytes per pixel.
-            bd = bitmap.LockBits(imageRect, System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            // 32bppArgb is read as it is, with 4 bytes per pixel; every other format is locked as
+            // 24bppRgb, 3 bytes per pixel.
+            bd = bitmap.LockBits(imageRect, System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb ? bitmap.PixelFormat : System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
             int bpp = 3;
 
@@ -107,13 +107,16 @@ namespace SELTANIA.Vision
         {
             Bitmap bitmapTemp = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             Graphics newGraphic = Graphics.FromImage(bitmapTemp);
-            newGraphic.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, width, height));
-            // Draws the source onto a white 24bpp canvas, so transparent areas turn white in the
-            // copy.
-            newGraphic.DrawImage(source, 0, 0);
+            newGraphic.FillRectangle(Brushes.White, new Rectangle(0, 0, width, height));
+            // The copy's bitmap is the source drawn onto a white 24bpp canvas; its pixels are this
+            // image's own, with every change made to them.
+            if (source != null)
+                newGraphic.DrawImage(source, 0, 0);
             newGraphic.Dispose();
             newGraphic = null;
-            return new RImage(bitmapTemp);
+            RImage copy = new RImage(bitmapTemp);
+            copy.pixels = (int[,])pixels.Clone();
+            return copy;
         }
 
         /// <summary>
