@@ -114,7 +114,8 @@ namespace SELTANIA.Vision
                 newGraphic.DrawImage(source, 0, 0);
             newGraphic.Dispose();
             newGraphic = null;
-            RImage copy = new RImage(bitmapTemp);
+            RImage copy = new RImage(width, height);
+            copy.source = bitmapTemp;
             copy.pixels = (int[,])pixels.Clone();
             return copy;
         }
