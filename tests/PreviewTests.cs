@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Aztec;
@@ -36,8 +37,8 @@ public class PreviewTests
         Bitmap segments = ShowAndPress(() => PreviewForm.SharedInstance.Show(image, new[] { new G(2, 50, 55, 50) }, "segments"));
         Assert.Equal(Color.Red.ToArgb(), segments.GetPixel(30, 50).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), segments.GetPixel(30, 52).ToArgb());
-        H points = new H();
-        points.A((object)new I(10, 12));
+        ArrayList points = new ArrayList();
+        points.Add((object)new I(10, 12));
         Bitmap dots = ShowAndPress(() => PreviewForm.SharedInstance.Show(image, points, "points"));
         Assert.Equal(Color.Red.ToArgb(), dots.GetPixel(10, 12).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), dots.GetPixel(30, 50).ToArgb());

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using Aztec;
@@ -22,11 +23,11 @@ public class RegionTests
     public void RegionFindsTheCentreModuleAndTheRingAroundIt()
     {
         RImage bw = Binarized();
-        H points = new H();
+        ArrayList points = new ArrayList();
         f centre = new f(bw, new I(29, 29), points);
         f ring = new f(bw, new I(21, 29), null);
         Assert.Equal(16, centre.B());
-        Assert.Equal(16, points.A());
+        Assert.Equal(16, points.Count);
         Assert.Equal(256, ring.B());
         Assert.Equal(1, new TimeRange(centre, ring, 0).GetWeekCount());
         Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().eo, ring.a().a });
@@ -56,9 +57,9 @@ public class RegionTests
     public void BoundingQuadSpansItsRegionsAndSavesTheirSegments()
     {
         RImage bw = Binarized();
-        H regions = new H();
-        regions.A((object)new f(bw, new I(29, 29), null));
-        regions.A((object)new f(bw, new I(21, 29), null));
+        ArrayList regions = new ArrayList();
+        regions.Add((object)new f(bw, new I(29, 29), null));
+        regions.Add((object)new f(bw, new I(21, 29), null));
         BoundingQuad quad = new BoundingQuad(regions);
         Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.eo, quad.corner1.a, quad.corner2.eo, quad.corner2.a, quad.corner3.eo, quad.corner3.a, quad.corner4.eo, quad.corner4.a });
         Assert.Equal(2, quad.GetSegments().Length);

@@ -1,12 +1,13 @@
 namespace Aztec {
 	using System;
+	using System.Collections;
     using SELTANIA.Vision;
 
 
 	public class BoundingQuad
 	{ 
 		private double[] edgeLengths;
-		public H edges = new H();
+		public ArrayList edges = new ArrayList();
         public I corner1 = new I(0, 0);
         public I corner2 = new I(0, 0);
         public I corner3 = new I(0, 0);
@@ -19,11 +20,11 @@ namespace Aztec {
 		/// bull must hold at least one element, and its elements must be f. The first element gives
 		/// the angle and width, and the last gives the opposite corner.
 		/// </summary>
-		public BoundingQuad(H bull)
+		public BoundingQuad(ArrayList bull)
 		{	
 			edges = bull;
-            f topLeft = (f) bull.A(0);
-            f bottomRight = (f)bull.A(bull.A() - 1);
+            f topLeft = (f) bull[0];
+            f bottomRight = (f)bull[bull.Count - 1];
 			
             double ty = topLeft.C().B() - 90;
 
@@ -43,32 +44,32 @@ namespace Aztec {
             corner4 = new I(System.Math.Round(corner3.eo + lm), System.Math.Round(corner3.a - ln));
 		}
 		
-		public H GetSegmentList(){
-		H li = new H();
+		public ArrayList GetSegmentList(){
+		ArrayList li = new ArrayList();
 		
-		for(int i=0; i<edges.A(); i++){
-            f m = (f)edges.A(i);
-            li.A((object)m.C());
+		for(int i=0; i<edges.Count; i++){
+            f m = (f)edges[i];
+            li.Add((object)m.C());
 		}
 		
 		return li;
 		}
 		
         public G[] GetSegments() {
-            G[] li = new G[edges.A()];
+            G[] li = new G[edges.Count];
  
-            for (int i = 0; i < edges.A(); i++) {
-                f m = (f)edges.A(i);
+            for (int i = 0; i < edges.Count; i++) {
+                f m = (f)edges[i];
             li[i] = m.C();
 		}
 		return li;
 		}
 		
         public double FirstEdgeLength() {
-           return ((f)edges.A(0)).C().B();
+           return ((f)edges[0]).C().B();
         }
 		public double FirstEdgeWidth() {
-            return ((f)edges.A(0)).c();
+            return ((f)edges[0]).c();
 		}
 		public void SetEdgeLengths(double[] lengths) {
 		edgeLengths = lengths;
@@ -90,8 +91,8 @@ namespace Aztec {
 		/// </summary>
 		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
 		J li = new J(img1);
-		for(int i=0; i<edges.A(); i++){
-            G rCircle = ((f)edges.A(i)).C();
+		for(int i=0; i<edges.Count; i++){
+            G rCircle = ((f)edges[i]).C();
             li.A(rCircle);
 		}
 		li.A(filename);

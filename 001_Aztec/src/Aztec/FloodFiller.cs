@@ -1,10 +1,11 @@
 namespace Aztec {
+    using System.Collections;
     using SELTANIA.Vision;
 	public class FloodFiller{
 		private I seed = null;
         private SELTANIA.Vision.RImage image = null;
 
-		private H queue = new H();
+		private ArrayList queue = new ArrayList();
 
 		public FloodFiller(SELTANIA.Vision.RImage image0, I seedPoint, bool resetMarks)
 		{
@@ -12,7 +13,7 @@ namespace Aztec {
 			image = image0;
             if (resetMarks) image.ResetMarks();
 			image.MarkPoint(seedPoint);
-			queue.A((object) seedPoint);
+			queue.Add((object) seedPoint);
 		}
 
         /// <summary>
@@ -21,16 +22,16 @@ namespace Aztec {
         /// queued. The seed is marked when the filler is made.
         /// </summary>
         public I Next() {
-			if(queue.A() == 0)return null;
+			if(queue.Count == 0)return null;
 			
-                I pt = (I) queue.A(0);
+                I pt = (I) queue[0];
 			queue.RemoveAt(0);
 			for(int i=1; i<=8; i++){
                     I pt2 = image.Neighbor(pt, i);
 				if(pt2 != null && !(image.IsMarked(pt2))){
 					image.MarkPoint(pt2);
 					if(image.GetPixel(pt2) == SELTANIA.Vision.RImage.White){
-						queue.A((object) pt2);
+						queue.Add((object) pt2);
 					}
 				} 
 

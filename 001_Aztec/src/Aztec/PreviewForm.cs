@@ -1,5 +1,6 @@
 namespace Aztec {
 	using System;
+	using System.Collections;
     using System.Windows.Forms;
     using System.Drawing;
 
@@ -10,7 +11,7 @@ namespace Aztec {
         protected bool dismissed = false;
         protected SELTANIA.Vision.RImage image = null;
         protected G[] segments = null;
-        protected H points = null;
+        protected ArrayList points = null;
         /// <summary>
         /// A single shared window that is reused for every debug display.
         /// </summary>
@@ -62,7 +63,7 @@ namespace Aztec {
 		/// Showing points clears any segment overlay. This call also blocks until the dialog is
 		/// hidden.
 		/// </summary>
-		public void Show(SELTANIA.Vision.RImage image0, H points, string label){
+		public void Show(SELTANIA.Vision.RImage image0, ArrayList points, string label){
             image = image0;
             this.points = points;
             segments = null;
@@ -89,8 +90,8 @@ private class PreviewPanel : Panel{
             if(Owner.image != null)
             	g.DrawImage(Owner.image.GetSource(), new PointF(0,0));
 			if(Owner.points != null){
-				for(int i=0; i<Owner.points.A(); i++){
-					I li = (I) Owner.points.A(i);
+				for(int i=0; i<Owner.points.Count; i++){
+					I li = (I) Owner.points[i];
 					g.FillRectangle(Brushes.Red, 
 					new Rectangle((int) li.eo,(int) li.a, 1, 1));
 				}

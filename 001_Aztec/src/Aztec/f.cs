@@ -1,4 +1,5 @@
 namespace Aztec {
+  using System.Collections;
   using SELTANIA.Vision;
   using SELTANIA.Vision.Util;
   /// <summary>
@@ -14,7 +15,7 @@ namespace Aztec {
     public I ds;
     private int area = 0;
     private I center;
-    public f(RImage image, I seed, H points) {
+    public f(RImage image, I seed, ArrayList points) {
       int minArea = int.Parse(SystemProperties.getProperty("minArea", "0"));
       int maxArea = int.Parse(SystemProperties.getProperty("maxArea", "" + int.MaxValue));
       dz = e = d = g = seed.eo;
@@ -27,7 +28,7 @@ namespace Aztec {
         count++;
         sumX += p.eo;
         sumY += p.a;
-        if (points != null) points.A((object)p);
+        if (points != null) points.Add((object)p);
         if (p.eo + p.a < dz + G) { dz = p.eo; G = p.a; }
         if (p.eo + p.a > e + F) { e = p.eo; F = p.a; }
         if (p.eo - p.a > d - E) { d = p.eo; E = p.a; }

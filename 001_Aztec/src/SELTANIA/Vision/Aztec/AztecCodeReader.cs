@@ -39,7 +39,7 @@ namespace SELTANIA.Vision.Aztec
         /// means no candidate decoded.
         /// </summary>
         public AztecData[] read(SELTANIA.Vision.RImage inputImage) {
-			global::Aztec.H rList = new global::Aztec.H();
+			System.Collections.ArrayList rList = new System.Collections.ArrayList();
 			
 			// コントラスト強調を行う
 			if (applyContrast) {
@@ -64,10 +64,10 @@ namespace SELTANIA.Vision.Aztec
             binarizedImage.ResetMarks();
 			
 			// 解析領域を探索
-            global::Aztec.H sf = this.FindCandidates(binarizedImage);
-            for (int i = 0; i < sf.A(); i++) {
+            System.Collections.ArrayList sf = this.FindCandidates(binarizedImage);
+            for (int i = 0; i < sf.Count; i++) {
 				// コードモジュールを探索
-                global::Aztec.ValueHolder rage = (global::Aztec.ValueHolder) sf.A(i);
+                global::Aztec.ValueHolder rage = (global::Aztec.ValueHolder) sf[i];
 				
                 // The four segments join the corner points of the outer candidate region: two
                 // diagonals, then two sides.
@@ -167,7 +167,7 @@ namespace SELTANIA.Vision.Aztec
 				        }
 
 
-                            rList.A((object)resultCode);
+                            rList.Add((object)resultCode);
                             // Stops trying further border lines of this candidate once one of them
                             // has decoded.
                             if (resultCode.isDecodingSuccessfull()) break;
@@ -178,9 +178,9 @@ namespace SELTANIA.Vision.Aztec
 
 
 
-            AztecData[] result = new AztecData[rList.A()];
+            AztecData[] result = new AztecData[rList.Count];
             for (int i = 0; i < result.GetLength(0); i++) {
-                result[i] = (AztecData) rList.A(i);
+                result[i] = (AztecData) rList[i];
             }
             return result;
 
@@ -425,10 +425,10 @@ private int ReadModule(RImage img, global::Aztec.I v, double moduleSize){
 /// Collects white regions whose area lies between minModuleSize² and 16·maxModuleSize², then pairs
 /// regions whose centers lie closer than minModuleSize on both axes.
 /// </summary>
-private global::Aztec.H FindCandidates(RImage binarizedImage){
+private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 	// フラッドフィル要領で探索
-		global::Aztec.H reader = new global::Aztec.H();
-		global::Aztec.H candidates = new global::Aztec.H();
+		System.Collections.ArrayList reader = new System.Collections.ArrayList();
+		System.Collections.ArrayList candidates = new System.Collections.ArrayList();
 		binarizedImage.ResetMarks();
 		int height = binarizedImage.Height();
 		int width = binarizedImage.Width();
@@ -441,7 +441,7 @@ private global::Aztec.H FindCandidates(RImage binarizedImage){
 				if(bl.B() > (minModuleSize*minModuleSize)
 				 && bl.B() < maxModuleSize*maxModuleSize*16)
 					{
-					reader.A((object)bl);
+					reader.Add((object)bl);
 					}
 			}
 			}
@@ -450,10 +450,10 @@ private global::Aztec.H FindCandidates(RImage binarizedImage){
 		
 		// ～地形 合体
 		
-		for(int i=0;i<reader.A();i++){
-			global::Aztec.f reg1 = (global::Aztec.f)reader.A(i);
-			for(int j=i+1;j<reader.A();j++){
-				global::Aztec.f reg2 = (global::Aztec.f)reader.A(j);
+		for(int i=0;i<reader.Count;i++){
+			global::Aztec.f reg1 = (global::Aztec.f)reader[i];
+			for(int j=i+1;j<reader.Count;j++){
+				global::Aztec.f reg2 = (global::Aztec.f)reader[j];
 				
 				if((System.Math.Abs(reg1.a().eo - reg2.a().eo) < minModuleSize)
 				 && (System.Math.Abs(reg1.a().a - reg2.a().a) < minModuleSize)){
@@ -465,14 +465,14 @@ private global::Aztec.H FindCandidates(RImage binarizedImage){
 						// The larger area must be 15 to 19 times the smaller one, around the
 						// expected ratio of 16. Pairs with equal areas are never paired.
 						if(dv >= 15 && dv <= 19)
-							 candidates.A((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((e1+e2)/17))));
+							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((e1+e2)/17))));
 					}
 					
 					if(e1 > e2){
 						dv = (double)e1/e2;
 						
 						if(dv >= 15 && dv <= 19)
-							 candidates.A((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((e1+e2)/17))));				
+							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((e1+e2)/17))));				
 					}
 				}
 			}
