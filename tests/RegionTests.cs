@@ -24,14 +24,14 @@ public class RegionTests
     {
         RImage bw = Binarized();
         ArrayList points = new ArrayList();
-        f centre = new f(bw, new I(29, 29), points);
-        f ring = new f(bw, new I(21, 29), null);
+        f centre = new f(bw, new GridPoint(29, 29), points);
+        f ring = new f(bw, new GridPoint(21, 29), null);
         Assert.Equal(16, centre.B());
         Assert.Equal(16, points.Count);
         Assert.Equal(256, ring.B());
         Assert.Equal(1, new TimeRange(centre, ring, 0).GetWeekCount());
-        Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().eo, ring.a().a });
-        Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.a().eo, centre.a().a });
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().X, ring.a().Y });
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.a().X, centre.a().Y });
         Assert.Equal(new[] { 20.0, 20, 39, 39, 39, 20, 20, 39 }, new[] { ring.dz, ring.G, ring.e, ring.F, ring.d, ring.E, ring.g, ring.H });
     }
 
@@ -43,8 +43,8 @@ public class RegionTests
         try
         {
             RImage bw = Binarized();
-            Assert.Equal(0, new f(bw, new I(29, 29), null).B());
-            Assert.Equal(0, new f(bw, new I(21, 29), null).B());
+            Assert.Equal(0, new f(bw, new GridPoint(29, 29), null).B());
+            Assert.Equal(0, new f(bw, new GridPoint(21, 29), null).B());
         }
         finally
         {
@@ -58,10 +58,10 @@ public class RegionTests
     {
         RImage bw = Binarized();
         ArrayList regions = new ArrayList();
-        regions.Add((object)new f(bw, new I(29, 29), null));
-        regions.Add((object)new f(bw, new I(21, 29), null));
+        regions.Add((object)new f(bw, new GridPoint(29, 29), null));
+        regions.Add((object)new f(bw, new GridPoint(21, 29), null));
         BoundingQuad quad = new BoundingQuad(regions);
-        Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.eo, quad.corner1.a, quad.corner2.eo, quad.corner2.a, quad.corner3.eo, quad.corner3.a, quad.corner4.eo, quad.corner4.a });
+        Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.X, quad.corner1.Y, quad.corner2.X, quad.corner2.Y, quad.corner3.X, quad.corner3.Y, quad.corner4.X, quad.corner4.Y });
         Assert.Equal(2, quad.GetSegments().Length);
         string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
         quad.SaveOverlay(file, Files.Image("aztec1.png").GetSource());

@@ -8,10 +8,10 @@ namespace Aztec {
 	{ 
 		private double[] edgeLengths;
 		public ArrayList edges = new ArrayList();
-        public I corner1 = new I(0, 0);
-        public I corner2 = new I(0, 0);
-        public I corner3 = new I(0, 0);
-        public I corner4 = new I(0, 0);
+        public GridPoint corner1 = new GridPoint(0, 0);
+        public GridPoint corner2 = new GridPoint(0, 0);
+        public GridPoint corner3 = new GridPoint(0, 0);
+        public GridPoint corner4 = new GridPoint(0, 0);
         private int orderIndex = 0;
         private double baseAngle = 0;
 		public double Spacing = 0;
@@ -38,10 +38,10 @@ namespace Aztec {
             double lm = r * System.Math.Sin(j.A(ty));
 
 			corner1 = topLeft.dq;
-            corner2 = new I(System.Math.Round(corner1.eo - lm), System.Math.Round(corner1.a + ln));
+            corner2 = new GridPoint(System.Math.Round(corner1.X - lm), System.Math.Round(corner1.Y + ln));
 
             corner3 = bottomRight.ds;
-            corner4 = new I(System.Math.Round(corner3.eo + lm), System.Math.Round(corner3.a - ln));
+            corner4 = new GridPoint(System.Math.Round(corner3.X + lm), System.Math.Round(corner3.Y - ln));
 		}
 		
 		public ArrayList GetSegmentList(){

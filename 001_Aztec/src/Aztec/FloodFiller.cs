@@ -2,12 +2,12 @@ namespace Aztec {
     using System.Collections;
     using SELTANIA.Vision;
 	public class FloodFiller{
-		private I seed = null;
+		private GridPoint seed = null;
         private SELTANIA.Vision.RImage image = null;
 
 		private ArrayList queue = new ArrayList();
 
-		public FloodFiller(SELTANIA.Vision.RImage image0, I seedPoint, bool resetMarks)
+		public FloodFiller(SELTANIA.Vision.RImage image0, GridPoint seedPoint, bool resetMarks)
 		{
 			seed = seedPoint;
 			image = image0;
@@ -21,13 +21,13 @@ namespace Aztec {
         /// All 8 neighbours are marked so they are looked at only once, but only white ones are
         /// queued. The seed is marked when the filler is made.
         /// </summary>
-        public I Next() {
+        public GridPoint Next() {
 			if(queue.Count == 0)return null;
 			
-                I pt = (I) queue[0];
+                GridPoint pt = (GridPoint) queue[0];
 			queue.RemoveAt(0);
 			for(int i=1; i<=8; i++){
-                    I pt2 = image.Neighbor(pt, i);
+                    GridPoint pt2 = image.Neighbor(pt, i);
 				if(pt2 != null && !(image.IsMarked(pt2))){
 					image.MarkPoint(pt2);
 					if(image.GetPixel(pt2) == SELTANIA.Vision.RImage.White){

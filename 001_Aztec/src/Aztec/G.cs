@@ -10,11 +10,11 @@ namespace Aztec {
       ec = x2;
       ed = y2;
     }
-    public static G A(I from, I to) {
-      return new G(from.eo, from.a, to.eo, to.a);
+    public static G A(GridPoint from, GridPoint to) {
+      return new G(from.X, from.Y, to.X, to.Y);
     }
     /// <summary>
-    /// Direction from start to end in degrees, with the same convention as I.A.
+    /// Direction from start to end in degrees, with the same convention as GridPoint.PointAt.
     /// </summary>
     public double B() {
       return System.Math.Atan2(ed - eb, ec - ea) * 180 / System.Math.PI;
@@ -22,8 +22,8 @@ namespace Aztec {
     public double A() {
       return System.Math.Sqrt((ec - ea) * (ec - ea) + (ed - eb) * (ed - eb));
     }
-    public I a(double distance) {
-      return new I(ea, eb).A(ea, eb, B(), distance);
+    public GridPoint a(double distance) {
+      return new GridPoint(ea, eb).PointAt(ea, eb, B(), distance);
     }
   }
 }

@@ -91,9 +91,9 @@ private class PreviewPanel : Panel{
             	g.DrawImage(Owner.image.GetSource(), new PointF(0,0));
 			if(Owner.points != null){
 				for(int i=0; i<Owner.points.Count; i++){
-					I li = (I) Owner.points[i];
+					GridPoint li = (GridPoint) Owner.points[i];
 					g.FillRectangle(Brushes.Red, 
-					new Rectangle((int) li.eo,(int) li.a, 1, 1));
+					new Rectangle((int) li.X,(int) li.Y, 1, 1));
 				}
 			}
 			if (Owner.segments != null) {

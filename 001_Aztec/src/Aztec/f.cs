@@ -11,33 +11,33 @@ namespace Aztec {
     public double e, F;
     public double d, E;
     public double g, H;
-    public I dq;
-    public I ds;
+    public GridPoint dq;
+    public GridPoint ds;
     private int area = 0;
-    private I center;
-    public f(RImage image, I seed, ArrayList points) {
+    private GridPoint center;
+    public f(RImage image, GridPoint seed, ArrayList points) {
       int minArea = int.Parse(SystemProperties.getProperty("minArea", "0"));
       int maxArea = int.Parse(SystemProperties.getProperty("maxArea", "" + int.MaxValue));
-      dz = e = d = g = seed.eo;
-      G = F = E = H = seed.a;
+      dz = e = d = g = seed.X;
+      G = F = E = H = seed.Y;
       double sumX = 0, sumY = 0;
       int count = 0;
       FloodFiller filler = new FloodFiller(image, seed, false);
-      I p;
+      GridPoint p;
       while (count <= maxArea && (p = filler.Next()) != null) {
         count++;
-        sumX += p.eo;
-        sumY += p.a;
+        sumX += p.X;
+        sumY += p.Y;
         if (points != null) points.Add((object)p);
-        if (p.eo + p.a < dz + G) { dz = p.eo; G = p.a; }
-        if (p.eo + p.a > e + F) { e = p.eo; F = p.a; }
-        if (p.eo - p.a > d - E) { d = p.eo; E = p.a; }
-        if (p.eo - p.a < g - H) { g = p.eo; H = p.a; }
+        if (p.X + p.Y < dz + G) { dz = p.X; G = p.Y; }
+        if (p.X + p.Y > e + F) { e = p.X; F = p.Y; }
+        if (p.X - p.Y > d - E) { d = p.X; E = p.Y; }
+        if (p.X - p.Y < g - H) { g = p.X; H = p.Y; }
       }
       if (count >= minArea && count <= maxArea) area = count;
-      center = new I(sumX / count, sumY / count);
-      dq = new I(dz, G);
-      ds = new I(e, F);
+      center = new GridPoint(sumX / count, sumY / count);
+      dq = new GridPoint(dz, G);
+      ds = new GridPoint(e, F);
     }
     /// <summary>
     /// The area in pixels, 0 when it lies outside the properties minArea..maxArea.
@@ -45,7 +45,7 @@ namespace Aztec {
     public int B() {
       return area;
     }
-    public I a() {
+    public GridPoint a() {
       return center;
     }
     public G C() {

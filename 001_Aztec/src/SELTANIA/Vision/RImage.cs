@@ -145,11 +145,11 @@ namespace SELTANIA.Vision
         /// <summary>
         /// Поставува вредност во матрицата
         /// </summary>
-        /// <param name="i">координата на матрицата во облик на I точка</param>
+        /// <param name="p">координата на матрицата во облик на GridPoint точка</param>
         /// <param name="v">   вредност</param>
-        public void SetPixel(global::Aztec.I i, int v)
+        public void SetPixel(global::Aztec.GridPoint p, int v)
         {
-            this.SetPixel((int)i.a, (int)i.eo, v);
+            this.SetPixel((int)p.Y, (int)p.X, v);
         }
 
         /// Го враќа грејскејлот на точката
@@ -174,15 +174,15 @@ namespace SELTANIA.Vision
         }
 
         /// Ја враќа вредноста на точката
-        /// <param name="p">точката во облик на I-точка</param> 
+        /// <param name="p">точката во облик на GridPoint-точка</param> 
         /// <returns><b> вредноста</b> во п02,р3,сис10 
         /// </returns>
-        public int GetPixel(global::Aztec.I p)
+        public int GetPixel(global::Aztec.GridPoint p)
         {
             // A null point, such as Neighbor returns off the edge, reads as black.
             if (p == null) return RImage.Black;
 
-            return this.GetPixelRounded(p.a, p.eo);
+            return this.GetPixelRounded(p.Y, p.X);
         }
 
         /// Ја враќа вредноста на точката
@@ -414,10 +414,10 @@ namespace SELTANIA.Vision
             marks = new bool[width, height];
         }
 
-        public void MarkPoint(global::Aztec.I p)
+        public void MarkPoint(global::Aztec.GridPoint p)
         {
-            // First index is p.eo and second p.a, matching the axes that Neighbor steps in.
-            marks[(int)p.eo, (int)p.a] = true;
+            // First index is p.X and second p.Y, matching the axes that Neighbor steps in.
+            marks[(int)p.X, (int)p.Y] = true;
         }
 
         public void Mark(int i, int j)
@@ -425,16 +425,16 @@ namespace SELTANIA.Vision
             marks[i, j] = true;
         }
 
-        public bool IsMarked(global::Aztec.I p)
+        public bool IsMarked(global::Aztec.GridPoint p)
         {
-            return marks[(int)p.eo, (int)p.a];
+            return marks[(int)p.X, (int)p.Y];
         }
         public bool IsMarked(int x, int y)
         {
             return marks[x, y];
         }
 
-        public bool HasLightNeighbor(global::Aztec.I p)
+        public bool HasLightNeighbor(global::Aztec.GridPoint p)
         {
 
             // True if any of the four direct neighbours (directions 1, 3, 5, 7) is black, and also
@@ -464,41 +464,41 @@ namespace SELTANIA.Vision
         /// <param name="p"> точка</param> 
         /// <param name="n">насока во п02,р3,сис08</param>
         /// <returns>IPsilon</returns>
-        public global::Aztec.I Neighbor(global::Aztec.I p, int n)
+        public global::Aztec.GridPoint Neighbor(global::Aztec.GridPoint p, int n)
         {
-            // Directions 1..8 run around the point starting at +eo; a step that would leave the
+            // Directions 1..8 run around the point starting at +X; a step that would leave the
             // image returns null instead.
             if (n == 1)
-                if (p.eo < this.Width() - 1)
-                    return new global::Aztec.I(p.eo + 1, p.a);
+                if (p.X < this.Width() - 1)
+                    return new global::Aztec.GridPoint(p.X + 1, p.Y);
 
             if (n == 8)
-                if ((p.eo < this.Width() - 1) && (p.a > 0))
-                    return new global::Aztec.I(p.eo + 1, p.a - 1);
+                if ((p.X < this.Width() - 1) && (p.Y > 0))
+                    return new global::Aztec.GridPoint(p.X + 1, p.Y - 1);
 
             if (n == 7)
-                if (p.a > 0)
-                    return new global::Aztec.I(p.eo, p.a - 1);
+                if (p.Y > 0)
+                    return new global::Aztec.GridPoint(p.X, p.Y - 1);
 
             if (n == 6)
-                if ((p.eo > 0) && (p.a > 0))
-                    return new global::Aztec.I(p.eo - 1, p.a - 1);
+                if ((p.X > 0) && (p.Y > 0))
+                    return new global::Aztec.GridPoint(p.X - 1, p.Y - 1);
 
             if (n == 5)
-                if (p.eo > 0)
-                    return new global::Aztec.I(p.eo - 1, p.a);
+                if (p.X > 0)
+                    return new global::Aztec.GridPoint(p.X - 1, p.Y);
 
             if (n == 4)
-                if ((p.eo > 0) && (p.a < Height() - 1))
-                    return new global::Aztec.I(p.eo - 1, p.a + 1);
+                if ((p.X > 0) && (p.Y < Height() - 1))
+                    return new global::Aztec.GridPoint(p.X - 1, p.Y + 1);
 
             if (n == 3)
-                if (p.a < Height() - 1)
-                    return new global::Aztec.I(p.eo, p.a + 1);
+                if (p.Y < Height() - 1)
+                    return new global::Aztec.GridPoint(p.X, p.Y + 1);
 
             if (n == 2)
-                if ((p.a < Height() - 1) && (p.eo < this.Width() - 1))
-                    return new global::Aztec.I(p.eo + 1, p.a + 1);
+                if ((p.Y < Height() - 1) && (p.X < this.Width() - 1))
+                    return new global::Aztec.GridPoint(p.X + 1, p.Y + 1);
 
             return null;
         }

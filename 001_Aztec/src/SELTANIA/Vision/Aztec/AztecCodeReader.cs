@@ -111,11 +111,11 @@ namespace SELTANIA.Vision.Aztec
                             // first one whose two flanking probes both read white.
                             if (offset2 > 0) rt += 90;
 
-                            global::Aztec.I center = rage.GetValue().GetStart().a();
+                            global::Aztec.GridPoint center = rage.GetValue().GetStart().a();
 
-                            global::Aztec.I shifted = center.A(center.eo, center.a, rt, moduleSize * offset); // bullseye size は5 or 7
-                            global::Aztec.I right = shifted.A(shifted.eo, shifted.a, rt - 90, moduleSize * offset);
-                            global::Aztec.I left = shifted.A(shifted.eo, shifted.a, rt + 90, moduleSize * offset);
+                            global::Aztec.GridPoint shifted = center.PointAt(center.X, center.Y, rt, moduleSize * offset); // bullseye size は5 or 7
+                            global::Aztec.GridPoint right = shifted.PointAt(shifted.X, shifted.Y, rt - 90, moduleSize * offset);
+                            global::Aztec.GridPoint left = shifted.PointAt(shifted.X, shifted.Y, rt + 90, moduleSize * offset);
 
                             if (this.ReadModule(binarizedImage, right, moduleSize) == 1 && this.ReadModule(binarizedImage, left, moduleSize) == 1) {
                                 newRotation = rt;
@@ -153,8 +153,8 @@ namespace SELTANIA.Vision.Aztec
                     try {
                             global::Aztec.AztecDecoder aztecDecoder = new global::Aztec.AztecDecoder();
                             AztecData resultCode = aztecDecoder.DecodeMessage(ceLevel, tableRow, dataCodewords, code);
-                            resultCode.setX1((int)rage.GetValue().Start.a().eo);
-                            resultCode.setY1((int)rage.GetValue().Start.a().a);
+                            resultCode.setX1((int)rage.GetValue().Start.a().X);
+                            resultCode.setY1((int)rage.GetValue().Start.a().Y);
                             resultCode.setDecodingSuccessfull(true);
                             resultCode.setEcLevel(SymbolTable[tableRow][CodewordBitsColumn]);
 							long tim = System.DateTime.Now.Ticks;
@@ -193,7 +193,7 @@ namespace SELTANIA.Vision.Aztec
         /// 28 bits make seven 4-bit codewords. A full symbol gives 11 samples per side with the
         /// middle one skipped, so 40 bits make ten codewords.
         /// </summary>
-        private int[] ReadModeMessage(int offset, double moduleSize, global::Aztec.I pixel, double rotation, RImage img) {
+        private int[] ReadModeMessage(int offset, double moduleSize, global::Aztec.GridPoint pixel, double rotation, RImage img) {
             int sizeOfEdge = 7;
             int bullseyeThreshold = -1;
             if (offset == 5) {
@@ -211,38 +211,38 @@ namespace SELTANIA.Vision.Aztec
             // top
             double mSize = moduleSize;
             
-            global::Aztec.I pix = pixel.A(pixel.eo, pixel.a, rotation, mSize * offset);
+            global::Aztec.GridPoint pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
             // The row runs half a side width each way from the point on the ring. For a compact
             // symbol that is (7 - 1) / 2 = 3 modules each way.
-            global::Aztec.I pixLeft = pix.A(pix.eo, pix.a, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.I pixRight = pix.A(pix.eo, pix.a, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixLeft = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.G edge = global::Aztec.G.A(pixLeft, pixRight);
             int[] rval1 = this.ReadRow(edge, sizeOfEdge, img, bullseyeThreshold);
             
             // right
             rotation = rotation + 90;
             
-            pix = pixel.A(pixel.eo, pixel.a, rotation, mSize * offset);
-            global::Aztec.I pixLeft2 = pix.A(pix.eo, pix.a, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.I pixRight2 = pix.A(pix.eo, pix.a, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
+            global::Aztec.GridPoint pixLeft2 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight2 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.G edge2 = global::Aztec.G.A(pixLeft2, pixRight2);
             int[] rval2 = this.ReadRow(edge2, sizeOfEdge, img, bullseyeThreshold);
 			
             // bottom
             rotation = rotation + 90;
             
-            pix = pixel.A(pixel.eo, pixel.a, rotation, mSize * offset);
-            global::Aztec.I pixLeft3 = pix.A(pix.eo, pix.a, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.I pixRight3 = pix.A(pix.eo, pix.a, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
+            global::Aztec.GridPoint pixLeft3 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight3 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.G edge3 = global::Aztec.G.A(pixLeft3, pixRight3);
             int[] rval3 = this.ReadRow(edge3, sizeOfEdge, img, bullseyeThreshold);
             
             // left
             rotation = rotation + 90;
             
-            pix = pixel.A(pixel.eo, pixel.a, rotation, mSize * offset);
-            global::Aztec.I pixLeft4 = pix.A(pix.eo, pix.a, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.I pixRight4 = pix.A(pix.eo, pix.a, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
+            global::Aztec.GridPoint pixLeft4 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight4 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.G edge4 = global::Aztec.G.A(pixLeft4, pixRight4);
             int[] rval4 = this.ReadRow(edge4, sizeOfEdge, img, bullseyeThreshold);
             
@@ -319,7 +319,7 @@ namespace SELTANIA.Vision.Aztec
         /// line at a time into a matrix whose coordinates are centered on the bullseye. Throws if
         /// no table row matches.
         /// </summary>
-        private global::Aztec.SymbolMatrix ReadDataMatrix(int bullseyeOffset, double moduleSize, global::Aztec.I pixel, double rotation, RImage img, int layers) {
+        private global::Aztec.SymbolMatrix ReadDataMatrix(int bullseyeOffset, double moduleSize, global::Aztec.GridPoint pixel, double rotation, RImage img, int layers) {
             bool isCompact = true;
             if (bullseyeOffset != 5) {
                 isCompact = false;
@@ -348,9 +348,9 @@ namespace SELTANIA.Vision.Aztec
 			
             double moduleSize2 = moduleSize;
             for (int i = 0; i < columnCount; i++) {
-                global::Aztec.I topLeft = pixel.A(pixel.eo, pixel.a, rotation - 90, moduleSize * (rowCount - 1) / 2);
-                global::Aztec.I topCenter = topLeft.A(topLeft.eo, topLeft.a, rotation, moduleSize2 * ((columnCount - 1) / 2 - i));
-                global::Aztec.I topRight = topLeft.A(topCenter.eo, topCenter.a, rotation + 90, moduleSize * (rowCount - 1));
+                global::Aztec.GridPoint topLeft = pixel.PointAt(pixel.X, pixel.Y, rotation - 90, moduleSize * (rowCount - 1) / 2);
+                global::Aztec.GridPoint topCenter = topLeft.PointAt(topLeft.X, topLeft.Y, rotation, moduleSize2 * ((columnCount - 1) / 2 - i));
+                global::Aztec.GridPoint topRight = topLeft.PointAt(topCenter.X, topCenter.Y, rotation + 90, moduleSize * (rowCount - 1));
 
                 global::Aztec.G rowLine = global::Aztec.G.A(topCenter, topRight);
 
@@ -377,7 +377,7 @@ namespace SELTANIA.Vision.Aztec
 
 
             for (int i = 0; i < result.GetLength(0); i++) {
-                global::Aztec.I v;
+                global::Aztec.GridPoint v;
                 v = line.a(i * i1);
                 if (skipIndex != -1 && i >= skipIndex) v = line.a((i + 1) * i1);
                 if (this.ReadModule(img, v, i1) == 1)
@@ -394,7 +394,7 @@ namespace SELTANIA.Vision.Aztec
 /// module size: 1, 3, 5 or 7 pixels wide. Example: at size 5 there are 25 pixels, so 13 must be
 /// white.
 /// </summary>
-private int ReadModule(RImage img, global::Aztec.I v, double moduleSize){
+private int ReadModule(RImage img, global::Aztec.GridPoint v, double moduleSize){
  int pixel = 0;
  int count = 0;
  int size = 1;
@@ -406,8 +406,8 @@ private int ReadModule(RImage img, global::Aztec.I v, double moduleSize){
  if(moduleSize > 7)
       size = 7;
 
-  double x25 = (double)v.eo - (size-1)/2;
-  double y25 = (double)v.a - (size-1)/2;
+  double x25 = (double)v.X - (size-1)/2;
+  double y25 = (double)v.Y - (size-1)/2;
   for(int y=0; y<size;y++){
       for(int x=0; x<size;x++){
           pixel = img.GetPixelRounded(y25+y, x25+x);
@@ -437,7 +437,7 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 			if(!binarizedImage.IsMarked(x,y)){
 			if(binarizedImage.GetPixel(y, x) == RImage.White)
 			{
-				global::Aztec.f bl = new global::Aztec.f(binarizedImage, new global::Aztec.I(x, y), null);
+				global::Aztec.f bl = new global::Aztec.f(binarizedImage, new global::Aztec.GridPoint(x, y), null);
 				if(bl.B() > (minModuleSize*minModuleSize)
 				 && bl.B() < maxModuleSize*maxModuleSize*16)
 					{
@@ -455,8 +455,8 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 			for(int j=i+1;j<reader.Count;j++){
 				global::Aztec.f reg2 = (global::Aztec.f)reader[j];
 				
-				if((System.Math.Abs(reg1.a().eo - reg2.a().eo) < minModuleSize)
-				 && (System.Math.Abs(reg1.a().a - reg2.a().a) < minModuleSize)){
+				if((System.Math.Abs(reg1.a().X - reg2.a().X) < minModuleSize)
+				 && (System.Math.Abs(reg1.a().Y - reg2.a().Y) < minModuleSize)){
 					int e1 = reg1.B();
 					int e2 = reg2.B();
 					double dv;
