@@ -34,7 +34,7 @@ public class PreviewTests
     public void PreviewShowsSegmentsAndPointsUntilItsButtonIsPressed()
     {
         RImage image = Files.Image("aztec1.png");
-        Bitmap segments = ShowAndPress(() => PreviewForm.SharedInstance.Show(image, new[] { new G(2, 50, 55, 50) }, "segments"));
+        Bitmap segments = ShowAndPress(() => PreviewForm.SharedInstance.Show(image, new[] { new Segment(2, 50, 55, 50) }, "segments"));
         Assert.Equal(Color.Red.ToArgb(), segments.GetPixel(30, 50).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), segments.GetPixel(30, 52).ToArgb());
         ArrayList points = new ArrayList();

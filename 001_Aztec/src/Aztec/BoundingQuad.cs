@@ -26,7 +26,7 @@ namespace Aztec {
             f topLeft = (f) bull[0];
             f bottomRight = (f)bull[bull.Count - 1];
 			
-            double ty = topLeft.C().B() - 90;
+            double ty = topLeft.C().Angle() - 90;
 
 			baseAngle = ty;
 			
@@ -55,8 +55,8 @@ namespace Aztec {
 		return li;
 		}
 		
-        public G[] GetSegments() {
-            G[] li = new G[edges.Count];
+        public Segment[] GetSegments() {
+            Segment[] li = new Segment[edges.Count];
  
             for (int i = 0; i < edges.Count; i++) {
                 f m = (f)edges[i];
@@ -66,7 +66,7 @@ namespace Aztec {
 		}
 		
         public double FirstEdgeLength() {
-           return ((f)edges[0]).C().B();
+           return ((f)edges[0]).C().Angle();
         }
 		public double FirstEdgeWidth() {
             return ((f)edges[0]).c();
@@ -92,7 +92,7 @@ namespace Aztec {
 		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
 		J li = new J(img1);
 		for(int i=0; i<edges.Count; i++){
-            G rCircle = ((f)edges[i]).C();
+            Segment rCircle = ((f)edges[i]).C();
             li.A(rCircle);
 		}
 		li.A(filename);

@@ -5,9 +5,9 @@ namespace Aztec {
     public J(Bitmap bitmap) {
       picture = new Bitmap(bitmap);
     }
-    public void A(G segment) {
+    public void A(Segment segment) {
       using (Graphics graphics = Graphics.FromImage(picture)) {
-        graphics.DrawLine(Pens.Red, (float)segment.ea, (float)segment.eb, (float)segment.ec, (float)segment.ed);
+        graphics.DrawLine(Pens.Red, (float)segment.X1, (float)segment.Y1, (float)segment.X2, (float)segment.Y2);
       }
     }
     public void A(string filename) {

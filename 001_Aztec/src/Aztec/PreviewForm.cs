@@ -10,7 +10,7 @@ namespace Aztec {
         protected Label statusLabel = new Label();
         protected bool dismissed = false;
         protected SELTANIA.Vision.RImage image = null;
-        protected G[] segments = null;
+        protected Segment[] segments = null;
         protected ArrayList points = null;
         /// <summary>
         /// A single shared window that is reused for every debug display.
@@ -38,15 +38,15 @@ namespace Aztec {
             ResumeLayout(false);
 		}
         
-        	public void Show(SELTANIA.Vision.RImage image0, G li, string label){
-		Show(image0, new G[]{li}, label);
+        	public void Show(SELTANIA.Vision.RImage image0, Segment li, string label){
+		Show(image0, new Segment[]{li}, label);
 		}
         
         	/// <summary>
         	/// Showing segments clears any point overlay. ShowDialog blocks until OkButtonClick
         	/// hides the form, which is why dismissed is reset only after it returns.
         	/// </summary>
-        	public void Show(SELTANIA.Vision.RImage image0, G[] lines, string label){
+        	public void Show(SELTANIA.Vision.RImage image0, Segment[] lines, string label){
             image = image0;
             segments = lines;
             this.points = null;
@@ -100,10 +100,10 @@ private class PreviewPanel : Panel{
 				for(int i=0; i<Owner.segments.GetLength(0); i++){
                     if (Owner.segments[i] != null)
 						g.DrawLine(Pens.Red,
-						(int)(Owner.segments[i].ea), 
-						(int)(Owner.segments[i].eb), 
-						(int)(Owner.segments[i].ec), 
-						(int)(Owner.segments[i].ed));
+						(int)(Owner.segments[i].X1), 
+						(int)(Owner.segments[i].Y1), 
+						(int)(Owner.segments[i].X2), 
+						(int)(Owner.segments[i].Y2));
 				}
 			}
            

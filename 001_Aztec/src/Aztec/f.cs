@@ -48,11 +48,11 @@ namespace Aztec {
     public GridPoint a() {
       return center;
     }
-    public G C() {
-      return global::Aztec.G.A(dq, ds);
+    public Segment C() {
+      return global::Aztec.Segment.Between(dq, ds);
     }
     public double c() {
-      return new G(dz, G, d, E).A();
+      return new Segment(dz, G, d, E).Length();
     }
   }
 }

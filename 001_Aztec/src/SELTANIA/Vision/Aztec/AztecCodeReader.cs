@@ -71,15 +71,15 @@ namespace SELTANIA.Vision.Aztec
 				
                 // The four segments join the corner points of the outer candidate region: two
                 // diagonals, then two sides.
-                global::Aztec.G line1 = new global::Aztec.G(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F);
-                global::Aztec.G line2 = new global::Aztec.G(rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
-                global::Aztec.G line3 = new global::Aztec.G(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E);
-                global::Aztec.G line4 = new global::Aztec.G(rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
-                global::Aztec.G[] borderLines = new global::Aztec.G[]{line1, line2, line3, line4};
+                global::Aztec.Segment line1 = new global::Aztec.Segment(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F);
+                global::Aztec.Segment line2 = new global::Aztec.Segment(rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
+                global::Aztec.Segment line3 = new global::Aztec.Segment(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E);
+                global::Aztec.Segment line4 = new global::Aztec.Segment(rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
+                global::Aztec.Segment[] borderLines = new global::Aztec.Segment[]{line1, line2, line3, line4};
                 
                 for (int lineno = 0; lineno < 4; lineno++) {
 					// 角度補正
-                    double rotation = borderLines[lineno].B();
+                    double rotation = borderLines[lineno].Angle();
                     // Lines 0 and 1 are diagonals and are turned back by 45 degrees; sides 2 and 3
                     // are turned by 180, giving a starting direction for the search below.
                     if (lineno == 0) rotation -= 45;
@@ -216,7 +216,7 @@ namespace SELTANIA.Vision.Aztec
             // symbol that is (7 - 1) / 2 = 3 modules each way.
             global::Aztec.GridPoint pixLeft = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.G edge = global::Aztec.G.A(pixLeft, pixRight);
+            global::Aztec.Segment edge = global::Aztec.Segment.Between(pixLeft, pixRight);
             int[] rval1 = this.ReadRow(edge, sizeOfEdge, img, bullseyeThreshold);
             
             // right
@@ -225,7 +225,7 @@ namespace SELTANIA.Vision.Aztec
             pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
             global::Aztec.GridPoint pixLeft2 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight2 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.G edge2 = global::Aztec.G.A(pixLeft2, pixRight2);
+            global::Aztec.Segment edge2 = global::Aztec.Segment.Between(pixLeft2, pixRight2);
             int[] rval2 = this.ReadRow(edge2, sizeOfEdge, img, bullseyeThreshold);
 			
             // bottom
@@ -234,7 +234,7 @@ namespace SELTANIA.Vision.Aztec
             pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
             global::Aztec.GridPoint pixLeft3 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight3 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.G edge3 = global::Aztec.G.A(pixLeft3, pixRight3);
+            global::Aztec.Segment edge3 = global::Aztec.Segment.Between(pixLeft3, pixRight3);
             int[] rval3 = this.ReadRow(edge3, sizeOfEdge, img, bullseyeThreshold);
             
             // left
@@ -243,7 +243,7 @@ namespace SELTANIA.Vision.Aztec
             pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
             global::Aztec.GridPoint pixLeft4 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight4 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.G edge4 = global::Aztec.G.A(pixLeft4, pixRight4);
+            global::Aztec.Segment edge4 = global::Aztec.Segment.Between(pixLeft4, pixRight4);
             int[] rval4 = this.ReadRow(edge4, sizeOfEdge, img, bullseyeThreshold);
             
             // The sides are stored one after another in the order top, right, bottom, left. This
@@ -352,7 +352,7 @@ namespace SELTANIA.Vision.Aztec
                 global::Aztec.GridPoint topCenter = topLeft.PointAt(topLeft.X, topLeft.Y, rotation, moduleSize2 * ((columnCount - 1) / 2 - i));
                 global::Aztec.GridPoint topRight = topLeft.PointAt(topCenter.X, topCenter.Y, rotation + 90, moduleSize * (rowCount - 1));
 
-                global::Aztec.G rowLine = global::Aztec.G.A(topCenter, topRight);
+                global::Aztec.Segment rowLine = global::Aztec.Segment.Between(topCenter, topRight);
 
                 int[] codesOnTheRow = this.ReadRow(rowLine, rowCount, img, -1);
                 for (int j = 0; j < codesOnTheRow.GetLength(0); j++) {
@@ -369,17 +369,17 @@ namespace SELTANIA.Vision.Aztec
         /// Samples count points spread evenly along line, so the spacing is length / (count - 1). A
         /// skipIndex other than -1 leaves out that one sample and returns count - 1 values.
         /// </summary>
-        private int[] ReadRow(global::Aztec.G line, int count, RImage img, int skipIndex) {
+        private int[] ReadRow(global::Aztec.Segment line, int count, RImage img, int skipIndex) {
             int[] result = new int[count];
             double i1;
             if (skipIndex != -1) result = new int[count - 1];
-            i1 = line.A() / (count - 1);
+            i1 = line.Length() / (count - 1);
 
 
             for (int i = 0; i < result.GetLength(0); i++) {
                 global::Aztec.GridPoint v;
-                v = line.a(i * i1);
-                if (skipIndex != -1 && i >= skipIndex) v = line.a((i + 1) * i1);
+                v = line.PointAt(i * i1);
+                if (skipIndex != -1 && i >= skipIndex) v = line.PointAt((i + 1) * i1);
                 if (this.ReadModule(img, v, i1) == 1)
                     result[i] = 1;
                 else
