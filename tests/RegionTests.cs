@@ -24,15 +24,15 @@ public class RegionTests
     {
         RImage bw = Binarized();
         ArrayList points = new ArrayList();
-        f centre = new f(bw, new GridPoint(29, 29), points);
-        f ring = new f(bw, new GridPoint(21, 29), null);
-        Assert.Equal(16, centre.B());
+        Blob centre = new Blob(bw, new GridPoint(29, 29), points);
+        Blob ring = new Blob(bw, new GridPoint(21, 29), null);
+        Assert.Equal(16, centre.Area());
         Assert.Equal(16, points.Count);
-        Assert.Equal(256, ring.B());
+        Assert.Equal(256, ring.Area());
         Assert.Equal(1, new TimeRange(centre, ring, 0).GetWeekCount());
-        Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.a().X, ring.a().Y });
-        Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.a().X, centre.a().Y });
-        Assert.Equal(new[] { 20.0, 20, 39, 39, 39, 20, 20, 39 }, new[] { ring.dz, ring.G, ring.e, ring.F, ring.d, ring.E, ring.g, ring.H });
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { ring.Center().X, ring.Center().Y });
+        Assert.Equal(new[] { 29.5, 29.5 }, new[] { centre.Center().X, centre.Center().Y });
+        Assert.Equal(new[] { 20.0, 20, 39, 39, 39, 20, 20, 39 }, new[] { ring.TopLeftX, ring.TopLeftY, ring.BottomRightX, ring.BottomRightY, ring.TopRightX, ring.TopRightY, ring.BottomLeftX, ring.BottomLeftY });
     }
 
     [Fact]
@@ -43,8 +43,8 @@ public class RegionTests
         try
         {
             RImage bw = Binarized();
-            Assert.Equal(0, new f(bw, new GridPoint(29, 29), null).B());
-            Assert.Equal(0, new f(bw, new GridPoint(21, 29), null).B());
+            Assert.Equal(0, new Blob(bw, new GridPoint(29, 29), null).Area());
+            Assert.Equal(0, new Blob(bw, new GridPoint(21, 29), null).Area());
         }
         finally
         {
@@ -58,8 +58,8 @@ public class RegionTests
     {
         RImage bw = Binarized();
         ArrayList regions = new ArrayList();
-        regions.Add((object)new f(bw, new GridPoint(29, 29), null));
-        regions.Add((object)new f(bw, new GridPoint(21, 29), null));
+        regions.Add((object)new Blob(bw, new GridPoint(29, 29), null));
+        regions.Add((object)new Blob(bw, new GridPoint(21, 29), null));
         BoundingQuad quad = new BoundingQuad(regions);
         Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.X, quad.corner1.Y, quad.corner2.X, quad.corner2.Y, quad.corner3.X, quad.corner3.Y, quad.corner4.X, quad.corner4.Y });
         Assert.Equal(2, quad.GetSegments().Length);

@@ -17,30 +17,30 @@ namespace Aztec {
 		public double Spacing = 0;
 
 		/// <summary>
-		/// bull must hold at least one element, and its elements must be f. The first element gives
+		/// bull must hold at least one element, and its elements must be Blob. The first element gives
 		/// the angle and width, and the last gives the opposite corner.
 		/// </summary>
 		public BoundingQuad(ArrayList bull)
 		{	
 			edges = bull;
-            f topLeft = (f) bull[0];
-            f bottomRight = (f)bull[bull.Count - 1];
+            Blob topLeft = (Blob) bull[0];
+            Blob bottomRight = (Blob)bull[bull.Count - 1];
 			
-            double ty = topLeft.C().Angle() - 90;
+            double ty = topLeft.Diagonal().Angle() - 90;
 
 			baseAngle = ty;
 			
-            double r = topLeft.c();
+            double r = topLeft.Width();
             // Turns the width r into x and y offsets along the angle of the first segment less 90
             // degrees. corner2 and corner4 are these offsets applied in opposite directions from
             // corner1 and corner3, rounded to whole pixels.
             double ln = r * System.Math.Cos(j.A(ty));
             double lm = r * System.Math.Sin(j.A(ty));
 
-			corner1 = topLeft.dq;
+			corner1 = topLeft.TopLeft;
             corner2 = new GridPoint(System.Math.Round(corner1.X - lm), System.Math.Round(corner1.Y + ln));
 
-            corner3 = bottomRight.ds;
+            corner3 = bottomRight.BottomRight;
             corner4 = new GridPoint(System.Math.Round(corner3.X + lm), System.Math.Round(corner3.Y - ln));
 		}
 		
@@ -48,8 +48,8 @@ namespace Aztec {
 		ArrayList li = new ArrayList();
 		
 		for(int i=0; i<edges.Count; i++){
-            f m = (f)edges[i];
-            li.Add((object)m.C());
+            Blob m = (Blob)edges[i];
+            li.Add((object)m.Diagonal());
 		}
 		
 		return li;
@@ -59,17 +59,17 @@ namespace Aztec {
             Segment[] li = new Segment[edges.Count];
  
             for (int i = 0; i < edges.Count; i++) {
-                f m = (f)edges[i];
-            li[i] = m.C();
+                Blob m = (Blob)edges[i];
+            li[i] = m.Diagonal();
 		}
 		return li;
 		}
 		
         public double FirstEdgeLength() {
-           return ((f)edges[0]).C().Angle();
+           return ((Blob)edges[0]).Diagonal().Angle();
         }
 		public double FirstEdgeWidth() {
-            return ((f)edges[0]).c();
+            return ((Blob)edges[0]).Width();
 		}
 		public void SetEdgeLengths(double[] lengths) {
 		edgeLengths = lengths;
@@ -92,7 +92,7 @@ namespace Aztec {
 		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
 		J li = new J(img1);
 		for(int i=0; i<edges.Count; i++){
-            Segment rCircle = ((f)edges[i]).C();
+            Segment rCircle = ((Blob)edges[i]).Diagonal();
             li.A(rCircle);
 		}
 		li.A(filename);

@@ -1,29 +1,29 @@
 using SELTANIA.Vision.Aztec;
 namespace Aztec {
   public class TimeRange {
-    public f Start;
-    public f End;
+    public Blob Start;
+    public Blob End;
     private double duration = 0;
     private double weekCount = 0;
-    public TimeRange(f start, f end, double length) {
+    public TimeRange(Blob start, Blob end, double length) {
       Start = start;
       End = end;
       duration = length;
-      weekCount = end.B() / (24 * 7);
+      weekCount = end.Area() / (24 * 7);
     }
     public double GetDuration() {
       return duration;
     }
-    public f GetStart() {
+    public Blob GetStart() {
       return Start;
     }
-    public void SetStart(f start) {
+    public void SetStart(Blob start) {
       Start = start;
     }
-    public f GetEnd() {
+    public Blob GetEnd() {
       return End;
     }
-    public void SetEnd(f end) {
+    public void SetEnd(Blob end) {
       End = end;
     }
     public double GetWeekCount() {

@@ -71,10 +71,10 @@ namespace SELTANIA.Vision.Aztec
 				
                 // The four segments join the corner points of the outer candidate region: two
                 // diagonals, then two sides.
-                global::Aztec.Segment line1 = new global::Aztec.Segment(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F);
-                global::Aztec.Segment line2 = new global::Aztec.Segment(rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
-                global::Aztec.Segment line3 = new global::Aztec.Segment(rage.GetValue().GetEnd().dz, rage.GetValue().GetEnd().G, rage.GetValue().GetEnd().d, rage.GetValue().GetEnd().E);
-                global::Aztec.Segment line4 = new global::Aztec.Segment(rage.GetValue().GetEnd().e, rage.GetValue().GetEnd().F, rage.GetValue().GetEnd().g, rage.GetValue().GetEnd().H);
+                global::Aztec.Segment line1 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopLeftX, rage.GetValue().GetEnd().TopLeftY, rage.GetValue().GetEnd().BottomRightX, rage.GetValue().GetEnd().BottomRightY);
+                global::Aztec.Segment line2 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopRightX, rage.GetValue().GetEnd().TopRightY, rage.GetValue().GetEnd().BottomLeftX, rage.GetValue().GetEnd().BottomLeftY);
+                global::Aztec.Segment line3 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopLeftX, rage.GetValue().GetEnd().TopLeftY, rage.GetValue().GetEnd().TopRightX, rage.GetValue().GetEnd().TopRightY);
+                global::Aztec.Segment line4 = new global::Aztec.Segment(rage.GetValue().GetEnd().BottomRightX, rage.GetValue().GetEnd().BottomRightY, rage.GetValue().GetEnd().BottomLeftX, rage.GetValue().GetEnd().BottomLeftY);
                 global::Aztec.Segment[] borderLines = new global::Aztec.Segment[]{line1, line2, line3, line4};
                 
                 for (int lineno = 0; lineno < 4; lineno++) {
@@ -88,11 +88,11 @@ namespace SELTANIA.Vision.Aztec
                     if (lineno == 3) rotation -= 180;
                     
 					// 解析領域補正
-                    global::Aztec.f start = rage.GetValue().GetStart();
-                    global::Aztec.f end = rage.GetValue().GetEnd();
+                    global::Aztec.Blob start = rage.GetValue().GetStart();
+                    global::Aztec.Blob end = rage.GetValue().GetEnd();
                     
-                    int startX = start.B();
-                    int endX = end.B();
+                    int startX = start.Area();
+                    int endX = end.Area();
                     // Uses the same size estimate as FindCandidates. The outer area is expected to
                     // be about 16 times the inner one, so the sum is about 17 inner areas.
                     // Example: 16 + 256 = 272, 272 / 17 = 16, sqrt gives 4 pixels. Integer
@@ -111,7 +111,7 @@ namespace SELTANIA.Vision.Aztec
                             // first one whose two flanking probes both read white.
                             if (offset2 > 0) rt += 90;
 
-                            global::Aztec.GridPoint center = rage.GetValue().GetStart().a();
+                            global::Aztec.GridPoint center = rage.GetValue().GetStart().Center();
 
                             global::Aztec.GridPoint shifted = center.PointAt(center.X, center.Y, rt, moduleSize * offset); // bullseye size は5 or 7
                             global::Aztec.GridPoint right = shifted.PointAt(shifted.X, shifted.Y, rt - 90, moduleSize * offset);
@@ -139,13 +139,13 @@ namespace SELTANIA.Vision.Aztec
                     try {
                         // Sets compact, layerCount and dataCodewords as side effects. A failed
                         // mode message skips only this border line, not the whole candidate.
-                        this.ReadModeMessage(fullOffset, moduleSize, start.a(), rotation, binarizedImage);
+                        this.ReadModeMessage(fullOffset, moduleSize, start.Center(), rotation, binarizedImage);
                     } catch (global::Aztec.D) {
                         continue;
                     }
 					
 					// データ復元
-                    global::Aztec.SymbolMatrix bits = this.ReadDataMatrix(fullOffset, moduleSize, start.a(), rotation, binarizedImage, layerCount);
+                    global::Aztec.SymbolMatrix bits = this.ReadDataMatrix(fullOffset, moduleSize, start.Center(), rotation, binarizedImage, layerCount);
                     global::Aztec.BitBuffer code = bits.ReadBits(compact, bits);
 					int ceLevel = SymbolTable[tableRow][CodewordBitsColumn];
 
@@ -153,8 +153,8 @@ namespace SELTANIA.Vision.Aztec
                     try {
                             global::Aztec.AztecDecoder aztecDecoder = new global::Aztec.AztecDecoder();
                             AztecData resultCode = aztecDecoder.DecodeMessage(ceLevel, tableRow, dataCodewords, code);
-                            resultCode.setX1((int)rage.GetValue().Start.a().X);
-                            resultCode.setY1((int)rage.GetValue().Start.a().Y);
+                            resultCode.setX1((int)rage.GetValue().Start.Center().X);
+                            resultCode.setY1((int)rage.GetValue().Start.Center().Y);
                             resultCode.setDecodingSuccessfull(true);
                             resultCode.setEcLevel(SymbolTable[tableRow][CodewordBitsColumn]);
 							long tim = System.DateTime.Now.Ticks;
@@ -437,9 +437,9 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 			if(!binarizedImage.IsMarked(x,y)){
 			if(binarizedImage.GetPixel(y, x) == RImage.White)
 			{
-				global::Aztec.f bl = new global::Aztec.f(binarizedImage, new global::Aztec.GridPoint(x, y), null);
-				if(bl.B() > (minModuleSize*minModuleSize)
-				 && bl.B() < maxModuleSize*maxModuleSize*16)
+				global::Aztec.Blob bl = new global::Aztec.Blob(binarizedImage, new global::Aztec.GridPoint(x, y), null);
+				if(bl.Area() > (minModuleSize*minModuleSize)
+				 && bl.Area() < maxModuleSize*maxModuleSize*16)
 					{
 					reader.Add((object)bl);
 					}
@@ -451,14 +451,14 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 		// ～地形 合体
 		
 		for(int i=0;i<reader.Count;i++){
-			global::Aztec.f reg1 = (global::Aztec.f)reader[i];
+			global::Aztec.Blob reg1 = (global::Aztec.Blob)reader[i];
 			for(int j=i+1;j<reader.Count;j++){
-				global::Aztec.f reg2 = (global::Aztec.f)reader[j];
+				global::Aztec.Blob reg2 = (global::Aztec.Blob)reader[j];
 				
-				if((System.Math.Abs(reg1.a().X - reg2.a().X) < minModuleSize)
-				 && (System.Math.Abs(reg1.a().Y - reg2.a().Y) < minModuleSize)){
-					int e1 = reg1.B();
-					int e2 = reg2.B();
+				if((System.Math.Abs(reg1.Center().X - reg2.Center().X) < minModuleSize)
+				 && (System.Math.Abs(reg1.Center().Y - reg2.Center().Y) < minModuleSize)){
+					int e1 = reg1.Area();
+					int e2 = reg2.Area();
 					double dv;
 					if(e1 < e2){
 							dv = (double)e2/e1;
