@@ -11,7 +11,7 @@ public class DecoderTests
     /// </summary>
     static int[] Codewords()
     {
-        RImage bw = K.A(Files.Image("aztec1.png"));
+        RImage bw = Binarizer.Binarize(Files.Image("aztec1.png"));
         SymbolMatrix matrix = new SymbolMatrix(15, 15, true);
         for (int x = 0; x < 15; x++)
             for (int y = 0; y < 15; y++)
@@ -39,7 +39,7 @@ public class DecoderTests
         words[16] ^= 0x01;
         Assert.StartsWith("HELLO WORLD (", Decode(words));
         words[12] ^= 0x2A;
-        Assert.Throws<D>(() => Decode(words));
+        Assert.Throws<DecodeException>(() => Decode(words));
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ public class ReaderTests
     [Fact]
     public void RemoveNoiseFillsLoneHolesOfTheBlackAndWhitePictureItIsGiven()
     {
-        RImage bw = K.A(Files.Image("aztec1.png"));
+        RImage bw = Binarizer.Binarize(Files.Image("aztec1.png"));
         bw.SetPixel(29, 29, RImage.Black);
         AztecCodeReader reader = new AztecCodeReader();
         reader.isBWImage = true;

@@ -14,7 +14,7 @@ public class RegionTests
     /// </summary>
     static RImage Binarized()
     {
-        RImage bw = K.A(Files.Image("aztec1.png"));
+        RImage bw = Binarizer.Binarize(Files.Image("aztec1.png"));
         bw.ResetMarks();
         return bw;
     }

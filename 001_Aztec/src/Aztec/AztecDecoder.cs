@@ -80,7 +80,7 @@ namespace Aztec {
       for (var i = words.GetLength(0) - 1; i >= 0; i--) words[i] = input.TakeFront(wordSize);
       var block = new int[(int)(System.Math.Pow(2, wordSize) - 1)];
       for (var i = 0; i < block.GetLength(0); i++) block[i] = 0;
-      if (words.GetLength(0) > block.GetLength(0)) throw new D (Resources.Messages.b());
+      if (words.GetLength(0) > block.GetLength(0)) throw new DecodeException (Resources.Messages.b());
       for (var i = 0; i < words.GetLength(0); i++) block[i] = words[i];
       int[] polynomial = null;
       var primitive = 67;
@@ -97,12 +97,12 @@ namespace Aztec {
         primitive = 4201;
         polynomial = new int[] {1, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0, 0, 1};
       }
-      if (layer < 0 || layer >= LayerTable.GetLength(0)) throw new D (Resources.Messages.b());
+      if (layer < 0 || layer >= LayerTable.GetLength(0)) throw new DecodeException (Resources.Messages.b());
       var eccCount = LayerTable[layer][CodewordCountColumn] - dataCount;
-      if (eccCount < 0) throw new D (Resources.Messages.b());
-      if (dataCount < 0 || eccCount + dataCount > block.GetLength(0)) throw new D (Resources.Messages.b());
-      var corrector = new c (wordSize, polynomial, block.GetLength(0) - eccCount, eccCount);
-      block = corrector.a(block);
+      if (eccCount < 0) throw new DecodeException (Resources.Messages.b());
+      if (dataCount < 0 || eccCount + dataCount > block.GetLength(0)) throw new DecodeException (Resources.Messages.b());
+      var corrector = new ReedSolomon (wordSize, polynomial, block.GetLength(0) - eccCount, eccCount);
+      block = corrector.Correct(block);
       int[] data = new int[dataCount];
       for (var i = 0; i < (data.GetLength(0)); i++) data[i] = block[(eccCount + dataCount) - 1 - i];
       BitBuffer stream = this.PackCodewords(wordSize, data);

@@ -34,8 +34,8 @@ namespace Aztec {
             // Turns the width r into x and y offsets along the angle of the first segment less 90
             // degrees. corner2 and corner4 are these offsets applied in opposite directions from
             // corner1 and corner3, rounded to whole pixels.
-            double ln = r * System.Math.Cos(j.A(ty));
-            double lm = r * System.Math.Sin(j.A(ty));
+            double ln = r * System.Math.Cos(Degrees.ToRadians(ty));
+            double lm = r * System.Math.Sin(Degrees.ToRadians(ty));
 
 			corner1 = topLeft.TopLeft;
             corner2 = new GridPoint(System.Math.Round(corner1.X - lm), System.Math.Round(corner1.Y + ln));
@@ -90,12 +90,12 @@ namespace Aztec {
 		/// Draws every edge segment over img1 and writes the result to filename.
 		/// </summary>
 		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
-		J li = new J(img1);
+		OverlayImage li = new OverlayImage(img1);
 		for(int i=0; i<edges.Count; i++){
             Segment rCircle = ((Blob)edges[i]).Diagonal();
-            li.A(rCircle);
+            li.DrawSegment(rCircle);
 		}
-		li.A(filename);
+		li.Save(filename);
 		}
 	}
 }

@@ -1,15 +1,15 @@
 namespace Aztec {
   using SELTANIA.Vision;
-  public class i {
+  public class Contrast {
     private RImage image;
-    public i(RImage image0) {
+    public Contrast(RImage image0) {
       image = image0;
     }
     /// <summary>
     /// Stretches the grey range of the picture to 0..255 in place. The last column and row are
     /// left out, as RImage never reads them from the bitmap.
     /// </summary>
-    public void a() {
+    public void Stretch() {
       int min = 255;
       int max = 0;
       for (int x = 0; x < image.Width() - 1; x++)

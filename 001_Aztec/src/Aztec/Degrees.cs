@@ -1,6 +1,6 @@
 namespace Aztec {
-  public class j {
-    public static double A(double degrees) {
+  public class Degrees {
+    public static double ToRadians(double degrees) {
       return degrees * System.Math.PI / 180;
     }
   }

@@ -11,7 +11,7 @@ namespace Aztec {
     /// coordinates: 0 is right and 90 is down.
     /// </summary>
     public GridPoint PointAt(double x, double y, double angle, double distance) {
-      return new GridPoint(x + distance * System.Math.Cos(j.A(angle)), y + distance * System.Math.Sin(j.A(angle)));
+      return new GridPoint(x + distance * System.Math.Cos(Degrees.ToRadians(angle)), y + distance * System.Math.Sin(Degrees.ToRadians(angle)));
     }
   }
 }

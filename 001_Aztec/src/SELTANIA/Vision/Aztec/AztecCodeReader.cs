@@ -45,15 +45,15 @@ namespace SELTANIA.Vision.Aztec
 			if (applyContrast) {
 				// Works on inputImage before binarization, so the contrast step must stay ahead of
 				// the thresholding below.
-				global::Aztec.i tf = new global::Aztec.i(inputImage);
-				tf.a();
+				global::Aztec.Contrast tf = new global::Aztec.Contrast(inputImage);
+				tf.Stretch();
 			}
 
 			// 2値化画像を用意
             RImage binarizedImage;
             // A caller that already supplies a black-and-white image sets isBWImage, and that
             // image is then used as it is, without a copy.
-            if (!isBWImage) binarizedImage = global::Aztec.K.A(inputImage);
+            if (!isBWImage) binarizedImage = global::Aztec.Binarizer.Binarize(inputImage);
             else binarizedImage = inputImage;
             
             // Only the binarized image is needed from here on, so the reference to the source is
@@ -140,7 +140,7 @@ namespace SELTANIA.Vision.Aztec
                         // Sets compact, layerCount and dataCodewords as side effects. A failed
                         // mode message skips only this border line, not the whole candidate.
                         this.ReadModeMessage(fullOffset, moduleSize, start.Center(), rotation, binarizedImage);
-                    } catch (global::Aztec.D) {
+                    } catch (global::Aztec.DecodeException) {
                         continue;
                     }
 					
@@ -171,7 +171,7 @@ namespace SELTANIA.Vision.Aztec
                             // Stops trying further border lines of this candidate once one of them
                             // has decoded.
                             if (resultCode.isDecodingSuccessfull()) break;
-                    } catch (global::Aztec.D) {
+                    } catch (global::Aztec.DecodeException) {
                     }
                 }
             }
@@ -272,8 +272,8 @@ namespace SELTANIA.Vision.Aztec
                     cwData[6-i] = bitArray.TakeFront(4);
                 }
                             
-                global::Aztec.c decoder = new global::Aztec.c(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
-                cwData = decoder.a(cwData);
+                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
+                cwData = decoder.Correct(cwData);
               
 			  // layer count
                 global::Aztec.BitBuffer bba = new global::Aztec.BitBuffer();
@@ -294,8 +294,8 @@ namespace SELTANIA.Vision.Aztec
                     cwData[9-i] = bitArray.TakeFront(4);
                 }
                             
-                global::Aztec.c decoder = new global::Aztec.c(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
-                cwData = decoder.a(cwData);
+                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
+                cwData = decoder.Correct(cwData);
               
 			  // layer count
                 global::Aztec.BitBuffer bba = new global::Aztec.BitBuffer();

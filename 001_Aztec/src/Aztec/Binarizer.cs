@@ -1,11 +1,11 @@
 namespace Aztec {
   using SELTANIA.Vision;
-  public class K {
+  public class Binarizer {
     /// <summary>
     /// Splits the picture at mid-grey: ink becomes White and paper stays Black, the convention
     /// that the reader's regions and modules are read in.
     /// </summary>
-    public static RImage A(RImage image) {
+    public static RImage Binarize(RImage image) {
       RImage result = new RImage(image.Width(), image.Height());
       for (int x = 0; x < image.Width() - 1; x++)
         for (int y = 0; y < image.Height() - 1; y++)

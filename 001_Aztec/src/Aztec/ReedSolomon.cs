@@ -3,12 +3,12 @@ namespace Aztec {
   /// Reed-Solomon corrector over GF(2^wordSize). block[j] is the coefficient of x^j, and the
   /// generator's roots are alpha^1 .. alpha^eccCount.
   /// </summary>
-  public class c {
+  public class ReedSolomon {
     private int size;
     private int eccCount;
     private int[] exp;
     private int[] log;
-    public c(int wordSize, int[] polynomial, int k, int eccCount) {
+    public ReedSolomon(int wordSize, int[] polynomial, int k, int eccCount) {
       size = (1 << wordSize) - 1;
       this.eccCount = eccCount;
       int primitive = 0;
@@ -40,10 +40,10 @@ namespace Aztec {
       return result;
     }
     /// <summary>
-    /// Returns the corrected block; throws D when more than eccCount / 2 codewords are wrong in a
-    /// way that can be found.
+    /// Returns the corrected block; throws DecodeException when more than eccCount / 2 codewords
+    /// are wrong in a way that can be found.
     /// </summary>
-    public int[] a(int[] block) {
+    public int[] Correct(int[] block) {
       int[] syndromes = new int[eccCount];
       bool clean = true;
       for (int i = 0; i < eccCount; i++) {
@@ -75,7 +75,7 @@ namespace Aztec {
           shift++;
         }
       }
-      if (2 * errors > eccCount) throw new D(Resources.Messages.b());
+      if (2 * errors > eccCount) throw new DecodeException(Resources.Messages.b());
       // Omega = S(x) * lambda(x) mod x^eccCount, S(x) = S1 + S2 x + ...
       int[] omega = new int[eccCount];
       for (int i = 0; i < eccCount; i++)
@@ -90,7 +90,7 @@ namespace Aztec {
         for (int j = 1; j <= errors; j += 2) derivative ^= Multiply(lambda[j], exp[(inverse * (j - 1)) % size]);
         corrected[position] ^= Divide(Evaluate(omega, inverse), derivative);
       }
-      if (found != errors) throw new D(Resources.Messages.b());
+      if (found != errors) throw new DecodeException(Resources.Messages.b());
       return corrected;
     }
   }

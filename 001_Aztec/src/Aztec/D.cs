@@ -1,6 +1,0 @@
-namespace Aztec {
-  public class D : System.Exception {
-    public D(string message) : base(message) {
-    }
-  }
-}

@@ -1,0 +1,6 @@
+namespace Aztec {
+  public class DecodeException : System.Exception {
+    public DecodeException(string message) : base(message) {
+    }
+  }
+}
