@@ -17,10 +17,10 @@ public class AztecSample {
   SELTANIA.Vision.Util.SystemProperties.registerAppArgs(args);
   String cdir = System.IO.Directory.GetCurrentDirectory();
   System.Console.WriteLine(cdir);
-  AztecSample t = new AztecSample();
+  AztecSample sample = new AztecSample();
   try
   {
-   t.runTests();
+   sample.runTests();
   }
   catch (Exception ex)
   {
@@ -82,9 +82,9 @@ public class AztecSample {
 
  }
 
- public System.Drawing.Image loadImage(String f)
+ public System.Drawing.Image loadImage(String file)
  {
-  System.Drawing.Image testImage = System.Drawing.Image.FromFile(f);
+  System.Drawing.Image testImage = System.Drawing.Image.FromFile(file);
             
   // lets make sure it is a 24 bit per pixel
   System.Drawing.Bitmap tmpImage = new System.Drawing.Bitmap(testImage.Width,testImage.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);

@@ -17,55 +17,55 @@ namespace Aztec {
 		public double Spacing = 0;
 
 		/// <summary>
-		/// bull must hold at least one element, and its elements must be Blob. The first element gives
-		/// the angle and width, and the last gives the opposite corner.
+		/// regions must hold at least one element, and its elements must be Blob. The first element
+		/// gives the angle and width, and the last gives the opposite corner.
 		/// </summary>
-		public BoundingQuad(ArrayList bull)
+		public BoundingQuad(ArrayList regions)
 		{	
-			edges = bull;
-            Blob topLeft = (Blob) bull[0];
-            Blob bottomRight = (Blob)bull[bull.Count - 1];
+			edges = regions;
+            Blob topLeft = (Blob) regions[0];
+            Blob bottomRight = (Blob)regions[regions.Count - 1];
 			
-            double ty = topLeft.Diagonal().Angle() - 90;
+            double angle = topLeft.Diagonal().Angle() - 90;
 
-			baseAngle = ty;
+			baseAngle = angle;
 			
-            double r = topLeft.Width();
-            // Turns the width r into x and y offsets along the angle of the first segment less 90
+            double width = topLeft.Width();
+            // Turns the width into x and y offsets along the angle of the first segment less 90
             // degrees. corner2 and corner4 are these offsets applied in opposite directions from
             // corner1 and corner3, rounded to whole pixels.
-            double ln = r * System.Math.Cos(Degrees.ToRadians(ty));
-            double lm = r * System.Math.Sin(Degrees.ToRadians(ty));
+            double dx = width * System.Math.Cos(Degrees.ToRadians(angle));
+            double dy = width * System.Math.Sin(Degrees.ToRadians(angle));
 
 			corner1 = topLeft.TopLeft;
-            corner2 = new GridPoint(System.Math.Round(corner1.X - lm), System.Math.Round(corner1.Y + ln));
+            corner2 = new GridPoint(System.Math.Round(corner1.X - dy), System.Math.Round(corner1.Y + dx));
 
             corner3 = bottomRight.BottomRight;
-            corner4 = new GridPoint(System.Math.Round(corner3.X + lm), System.Math.Round(corner3.Y - ln));
+            corner4 = new GridPoint(System.Math.Round(corner3.X + dy), System.Math.Round(corner3.Y - dx));
 		}
 		
 		public ArrayList GetSegmentList(){
-		ArrayList li = new ArrayList();
+		ArrayList segments = new ArrayList();
 		
 		for(int i=0; i<edges.Count; i++){
-            Blob m = (Blob)edges[i];
-            li.Add((object)m.Diagonal());
+            Blob region = (Blob)edges[i];
+            segments.Add((object)region.Diagonal());
 		}
 		
-		return li;
+		return segments;
 		}
 		
         public Segment[] GetSegments() {
-            Segment[] li = new Segment[edges.Count];
+            Segment[] segments = new Segment[edges.Count];
  
             for (int i = 0; i < edges.Count; i++) {
-                Blob m = (Blob)edges[i];
-            li[i] = m.Diagonal();
+                Blob region = (Blob)edges[i];
+            segments[i] = region.Diagonal();
 		}
-		return li;
+		return segments;
 		}
 		
-        public double FirstEdgeLength() {
+        public double FirstEdgeAngle() {
            return ((Blob)edges[0]).Diagonal().Angle();
         }
 		public double FirstEdgeWidth() {
@@ -87,15 +87,15 @@ namespace Aztec {
 		return baseAngle;
 		}
 		/// <summary>
-		/// Draws every edge segment over img1 and writes the result to filename.
+		/// Draws every edge segment over bitmap and writes the result to filename.
 		/// </summary>
-		public void SaveOverlay(string filename, System.Drawing.Bitmap img1) {
-		OverlayImage li = new OverlayImage(img1);
+		public void SaveOverlay(string filename, System.Drawing.Bitmap bitmap) {
+		OverlayImage overlay = new OverlayImage(bitmap);
 		for(int i=0; i<edges.Count; i++){
-            Segment rCircle = ((Blob)edges[i]).Diagonal();
-            li.DrawSegment(rCircle);
+            Segment segment = ((Blob)edges[i]).Diagonal();
+            overlay.DrawSegment(segment);
 		}
-		li.Save(filename);
+		overlay.Save(filename);
 		}
 	}
 }

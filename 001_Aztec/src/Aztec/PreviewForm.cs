@@ -38,8 +38,8 @@ namespace Aztec {
             ResumeLayout(false);
 		}
         
-        	public void Show(SELTANIA.Vision.RImage image0, Segment li, string label){
-		Show(image0, new Segment[]{li}, label);
+        	public void Show(SELTANIA.Vision.RImage image0, Segment segment, string label){
+		Show(image0, new Segment[]{segment}, label);
 		}
         
         	/// <summary>
@@ -91,9 +91,9 @@ private class PreviewPanel : Panel{
             	g.DrawImage(Owner.image.GetSource(), new PointF(0,0));
 			if(Owner.points != null){
 				for(int i=0; i<Owner.points.Count; i++){
-					GridPoint li = (GridPoint) Owner.points[i];
+					GridPoint point = (GridPoint) Owner.points[i];
 					g.FillRectangle(Brushes.Red, 
-					new Rectangle((int) li.X,(int) li.Y, 1, 1));
+					new Rectangle((int) point.X,(int) point.Y, 1, 1));
 				}
 			}
 			if (Owner.segments != null) {

@@ -33,10 +33,10 @@ namespace Aztec
 		private int minX = 0;
 		private int minY = 0;
 
-		private bool bigorsmallwaves = false;
+		private bool compact = false;
 
         /** konstruktor */
-        public SymbolMatrix(int x, int y, bool bigorsmallwaves)
+        public SymbolMatrix(int x, int y, bool compact)
         {
             mask = new int[x][];
             for (int i = 0; i < x; i++)
@@ -46,7 +46,7 @@ namespace Aztec
                     mask[i][j] = Unset;
             }
 
-            this.bigorsmallwaves = bigorsmallwaves;
+            this.compact = compact;
             // Integer halving centres the grid: y = 15 gives minY = -7 and maxY = 7. An even y
             // drops one index, e.g. y = 16 gives -7..7 on a 16-long array, so index 15 is never
             // reached.
@@ -104,10 +104,10 @@ namespace Aztec
 		/// </summary>
 		protected void DrawRings()
 		{		
-			// Ring radius: 6 by default, 4 when bigorsmallwaves is set; DrawOuterFrame, PlaceBits
+			// Ring radius: 6 by default, 4 when compact is set; DrawOuterFrame, PlaceBits
 			// and ReadBits use the same rule and must agree with it.
 			int c = 6;
-			if (bigorsmallwaves)
+			if (compact)
 				c = 4;
 
 			for (int i = -c; i < c + 1; i++) 
@@ -141,7 +141,7 @@ namespace Aztec
 		{			
 			int c = 6;
 
-			if (bigorsmallwaves)
+			if (compact)
 				c = 4;
 
 			// Frame corner marks sit one cell outside the rings, three at each corner.
@@ -189,17 +189,17 @@ namespace Aztec
 		/// <summary>
 		/// blokiranje prebegnuvanje preku skenirackite linii
 		/// </summary>
-		/// <param name="matrica"></param>
-		public void PlaceBits(BitBuffer matrica, bool bigorsmallwaves)
+		/// <param name="bits"></param>
+		public void PlaceBits(BitBuffer bits, bool compact)
 		{
 			int c = 6;
 			int nBrojac;
 			int x1, y1, cLength;
 			// A quarter of the buffer goes to each of the four sides; any remainder from the
 			// division stays in the buffer.
-			cLength = matrica.GetLength()/4;
+			cLength = bits.GetLength()/4;
 
-			if (bigorsmallwaves)
+			if (compact)
 				c = 4;
 
 			y1 = -c-1;
@@ -213,7 +213,7 @@ namespace Aztec
 
 				// TakeFront returns 1 when the buffer is empty, so an exhausted buffer writes
 				// DataOne.
-				if (matrica.TakeFront(1) == 0)
+				if (bits.TakeFront(1) == 0)
 					SetCell(x1+nBrojac, y1, DataZero);
 				else
 					SetCell(x1+nBrojac, y1, DataOne);
@@ -226,7 +226,7 @@ namespace Aztec
 				if (GetCell(x1, y1+nBrojac) == FixedZero || (GetCell(x1, y1+nBrojac) == FixedOne))
 					y1++;
 				
-				if (matrica.TakeFront(1) == 0)
+				if (bits.TakeFront(1) == 0)
 					SetCell(x1, y1+nBrojac, DataZero);
 				else
 					SetCell(x1, y1+nBrojac, DataOne);
@@ -234,7 +234,7 @@ namespace Aztec
 
 			y1 = c+1;
 			x1 = -c+2;
-			if (bigorsmallwaves)
+			if (compact)
 				x1 = -c+1;
 			// The bottom and left sides are filled from the far end backwards, so bits run around
 			// the square in one rotational order.
@@ -243,14 +243,14 @@ namespace Aztec
 				if (GetCell(x1+nBrojac, y1) == FixedZero || (GetCell(x1+nBrojac, y1) == FixedOne))
 					x1--;
 				
-				if (matrica.TakeFront(1) == 0)
+				if (bits.TakeFront(1) == 0)
 					SetCell(x1+nBrojac, y1, DataZero);
 				else
 					SetCell(x1+nBrojac, y1, DataOne);
 			}
 
 			y1 = -c+2;
-			if (bigorsmallwaves)
+			if (compact)
 				y1 = -c+1;
 			x1 = -c-1;
 			for (nBrojac = cLength-1; nBrojac >= 0; nBrojac--)
@@ -258,7 +258,7 @@ namespace Aztec
 				if (GetCell(x1, y1+nBrojac) == FixedZero || (GetCell(x1, y1+nBrojac) == FixedOne))
 					y1--;
 				
-				if (matrica.TakeFront(1) == 0)
+				if (bits.TakeFront(1) == 0)
 					SetCell(x1, y1+nBrojac, DataZero);
 				else
 					SetCell(x1, y1+nBrojac, DataOne);
@@ -270,15 +270,15 @@ namespace Aztec
 		/// pravenje nova maska spored mojata
 		/// </summary>
 		/// <returns></returns>
-		public BitBuffer ReadBits(bool bigorsmallwaves, SymbolMatrix maska)
+		public BitBuffer ReadBits(bool compact, SymbolMatrix maska)
 		{
-			BitBuffer m = new BitBuffer();
+			BitBuffer bits = new BitBuffer();
 			int nBrojac, count, limit, row;
 			int x1, x2, me1, me2;
 			
 			int c = 6;
 
-			if (bigorsmallwaves) 
+			if (compact) 
 				c = 4;
 
 			int y1 = -c-3; 
@@ -312,12 +312,12 @@ namespace Aztec
 				
 				for (nBrojac = y2; nBrojac <= count; nBrojac++)
 				{
-					// Grid-line cells are read only when bigorsmallwaves is set; otherwise they
+					// Grid-line cells are read only when compact is set; otherwise they
 					// are left out of the stream.
-					if ((nBrojac % 16 != 0) || bigorsmallwaves)
+					if ((nBrojac % 16 != 0) || compact)
 					{
-						m.PrependBit(maska.GetCell(nBrojac, me1));
-						m.PrependBit(maska.GetCell(nBrojac, x1));	
+						bits.PrependBit(maska.GetCell(nBrojac, me1));
+						bits.PrependBit(maska.GetCell(nBrojac, x1));	
 					}
 				}
 				
@@ -334,10 +334,10 @@ namespace Aztec
 				
 				for (x1 = me1+1; x1 <= limit; x1++)
 				{
-					if ((x1 % 16 != 0) || bigorsmallwaves)
+					if ((x1 % 16 != 0) || compact)
 					{
-						m.PrependBit(maska.GetCell(me2, x1));
-						m.PrependBit(maska.GetCell(row, x1));
+						bits.PrependBit(maska.GetCell(me2, x1));
+						bits.PrependBit(maska.GetCell(row, x1));
 					}
 				}
 				
@@ -359,10 +359,10 @@ namespace Aztec
 
 				for (nBrojac = me2-1; nBrojac >= -1*count; nBrojac--)
 				{
-					if ((nBrojac % 16 != 0) || bigorsmallwaves)
+					if ((nBrojac % 16 != 0) || compact)
 					{
-						m.PrependBit(maska.GetCell(nBrojac, me1));
-						m.PrependBit(maska.GetCell(nBrojac, x1));
+						bits.PrependBit(maska.GetCell(nBrojac, me1));
+						bits.PrependBit(maska.GetCell(nBrojac, x1));
 					}
 				}
 				
@@ -383,10 +383,10 @@ namespace Aztec
 				
 				for (x1 = me1-1; x1 >= x2; x1--)
 				{
-					if ((x1 % 16 != 0) || bigorsmallwaves)
+					if ((x1 % 16 != 0) || compact)
 					{ 
-						m.PrependBit(maska.GetCell(me2, x1));
-						m.PrependBit(maska.GetCell(row, x1));
+						bits.PrependBit(maska.GetCell(me2, x1));
+						bits.PrependBit(maska.GetCell(row, x1));
 					}
 				}
 				
@@ -396,7 +396,7 @@ namespace Aztec
 				y2 = y2 - 2;				
 			}
 			
-			return m;
+			return bits;
 		}
 	}
 
@@ -432,9 +432,9 @@ namespace Aztec
         }
 
 
-        public void AppendBuffer(BitBuffer maska)
+        public void AppendBuffer(BitBuffer buffer)
         {
-            this.bits += maska.bits;
+            this.bits += buffer.bits;
         }
 
         public int GetLength()

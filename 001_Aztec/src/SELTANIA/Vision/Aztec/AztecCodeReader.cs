@@ -64,17 +64,17 @@ namespace SELTANIA.Vision.Aztec
             binarizedImage.ResetMarks();
 			
 			// 解析領域を探索
-            System.Collections.ArrayList sf = this.FindCandidates(binarizedImage);
-            for (int i = 0; i < sf.Count; i++) {
+            System.Collections.ArrayList candidates = this.FindCandidates(binarizedImage);
+            for (int i = 0; i < candidates.Count; i++) {
 				// コードモジュールを探索
-                global::Aztec.ValueHolder rage = (global::Aztec.ValueHolder) sf[i];
+                global::Aztec.ValueHolder candidate = (global::Aztec.ValueHolder) candidates[i];
 				
                 // The four segments join the corner points of the outer candidate region: two
                 // diagonals, then two sides.
-                global::Aztec.Segment line1 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopLeftX, rage.GetValue().GetEnd().TopLeftY, rage.GetValue().GetEnd().BottomRightX, rage.GetValue().GetEnd().BottomRightY);
-                global::Aztec.Segment line2 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopRightX, rage.GetValue().GetEnd().TopRightY, rage.GetValue().GetEnd().BottomLeftX, rage.GetValue().GetEnd().BottomLeftY);
-                global::Aztec.Segment line3 = new global::Aztec.Segment(rage.GetValue().GetEnd().TopLeftX, rage.GetValue().GetEnd().TopLeftY, rage.GetValue().GetEnd().TopRightX, rage.GetValue().GetEnd().TopRightY);
-                global::Aztec.Segment line4 = new global::Aztec.Segment(rage.GetValue().GetEnd().BottomRightX, rage.GetValue().GetEnd().BottomRightY, rage.GetValue().GetEnd().BottomLeftX, rage.GetValue().GetEnd().BottomLeftY);
+                global::Aztec.Segment line1 = new global::Aztec.Segment(candidate.GetValue().GetEnd().TopLeftX, candidate.GetValue().GetEnd().TopLeftY, candidate.GetValue().GetEnd().BottomRightX, candidate.GetValue().GetEnd().BottomRightY);
+                global::Aztec.Segment line2 = new global::Aztec.Segment(candidate.GetValue().GetEnd().TopRightX, candidate.GetValue().GetEnd().TopRightY, candidate.GetValue().GetEnd().BottomLeftX, candidate.GetValue().GetEnd().BottomLeftY);
+                global::Aztec.Segment line3 = new global::Aztec.Segment(candidate.GetValue().GetEnd().TopLeftX, candidate.GetValue().GetEnd().TopLeftY, candidate.GetValue().GetEnd().TopRightX, candidate.GetValue().GetEnd().TopRightY);
+                global::Aztec.Segment line4 = new global::Aztec.Segment(candidate.GetValue().GetEnd().BottomRightX, candidate.GetValue().GetEnd().BottomRightY, candidate.GetValue().GetEnd().BottomLeftX, candidate.GetValue().GetEnd().BottomLeftY);
                 global::Aztec.Segment[] borderLines = new global::Aztec.Segment[]{line1, line2, line3, line4};
                 
                 for (int lineno = 0; lineno < 4; lineno++) {
@@ -88,16 +88,16 @@ namespace SELTANIA.Vision.Aztec
                     if (lineno == 3) rotation -= 180;
                     
 					// 解析領域補正
-                    global::Aztec.Blob start = rage.GetValue().GetStart();
-                    global::Aztec.Blob end = rage.GetValue().GetEnd();
+                    global::Aztec.Blob start = candidate.GetValue().GetStart();
+                    global::Aztec.Blob end = candidate.GetValue().GetEnd();
                     
-                    int startX = start.Area();
-                    int endX = end.Area();
+                    int startArea = start.Area();
+                    int endArea = end.Area();
                     // Uses the same size estimate as FindCandidates. The outer area is expected to
                     // be about 16 times the inner one, so the sum is about 17 inner areas.
                     // Example: 16 + 256 = 272, 272 / 17 = 16, sqrt gives 4 pixels. Integer
                     // division truncates before the square root.
-                    double moduleSize = System.Math.Sqrt((startX + endX) / 17);
+                    double moduleSize = System.Math.Sqrt((startArea + endArea) / 17);
 
 
 					// モジュールのセンター位置を探索
@@ -106,12 +106,12 @@ namespace SELTANIA.Vision.Aztec
                     // tried, which marks a full symbol.
                     for (int offset = 5; offset <= 7; offset += 2) {
                         double rt = rotation;
-                        for (int offset2 = 0; offset2 <= 3; offset2++) {
+                        for (int quarterTurn = 0; quarterTurn <= 3; quarterTurn++) {
                             // Tries the four quarter turns from the estimated angle and keeps the
                             // first one whose two flanking probes both read white.
-                            if (offset2 > 0) rt += 90;
+                            if (quarterTurn > 0) rt += 90;
 
-                            global::Aztec.GridPoint center = rage.GetValue().GetStart().Center();
+                            global::Aztec.GridPoint center = candidate.GetValue().GetStart().Center();
 
                             global::Aztec.GridPoint shifted = center.PointAt(center.X, center.Y, rt, moduleSize * offset); // bullseye size は5 or 7
                             global::Aztec.GridPoint right = shifted.PointAt(shifted.X, shifted.Y, rt - 90, moduleSize * offset);
@@ -145,16 +145,16 @@ namespace SELTANIA.Vision.Aztec
                     }
 					
 					// データ復元
-                    global::Aztec.SymbolMatrix bits = this.ReadDataMatrix(fullOffset, moduleSize, start.Center(), rotation, binarizedImage, layerCount);
-                    global::Aztec.BitBuffer code = bits.ReadBits(compact, bits);
-					int ceLevel = SymbolTable[tableRow][CodewordBitsColumn];
+                    global::Aztec.SymbolMatrix matrix = this.ReadDataMatrix(fullOffset, moduleSize, start.Center(), rotation, binarizedImage, layerCount);
+                    global::Aztec.BitBuffer code = matrix.ReadBits(compact, matrix);
+					int wordSize = SymbolTable[tableRow][CodewordBitsColumn];
 
                     // デコード
                     try {
                             global::Aztec.AztecDecoder aztecDecoder = new global::Aztec.AztecDecoder();
-                            AztecData resultCode = aztecDecoder.DecodeMessage(ceLevel, tableRow, dataCodewords, code);
-                            resultCode.setX1((int)rage.GetValue().Start.Center().X);
-                            resultCode.setY1((int)rage.GetValue().Start.Center().Y);
+                            AztecData resultCode = aztecDecoder.DecodeMessage(wordSize, tableRow, dataCodewords, code);
+                            resultCode.setX1((int)candidate.GetValue().Start.Center().X);
+                            resultCode.setY1((int)candidate.GetValue().Start.Center().Y);
                             resultCode.setDecodingSuccessfull(true);
                             resultCode.setEcLevel(SymbolTable[tableRow][CodewordBitsColumn]);
 							long tim = System.DateTime.Now.Ticks;
@@ -195,7 +195,7 @@ namespace SELTANIA.Vision.Aztec
         /// </summary>
         private int[] ReadModeMessage(int offset, double moduleSize, global::Aztec.GridPoint pixel, double rotation, RImage img) {
             int sizeOfEdge = 7;
-            int bullseyeThreshold = -1;
+            int skipIndex = -1;
             if (offset == 5) {
 
                 compact = true;
@@ -205,7 +205,7 @@ namespace SELTANIA.Vision.Aztec
                 sizeOfEdge = 11;
                 // Index 5 is the middle of the 11 samples. It is passed as skipIndex, so each full
                 // side returns 10 values.
-                bullseyeThreshold = 5;
+                skipIndex = 5;
             }
             
             // top
@@ -217,7 +217,7 @@ namespace SELTANIA.Vision.Aztec
             global::Aztec.GridPoint pixLeft = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge = global::Aztec.Segment.Between(pixLeft, pixRight);
-            int[] rval1 = this.ReadRow(edge, sizeOfEdge, img, bullseyeThreshold);
+            int[] rval1 = this.ReadRow(edge, sizeOfEdge, img, skipIndex);
             
             // right
             rotation = rotation + 90;
@@ -226,7 +226,7 @@ namespace SELTANIA.Vision.Aztec
             global::Aztec.GridPoint pixLeft2 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight2 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge2 = global::Aztec.Segment.Between(pixLeft2, pixRight2);
-            int[] rval2 = this.ReadRow(edge2, sizeOfEdge, img, bullseyeThreshold);
+            int[] rval2 = this.ReadRow(edge2, sizeOfEdge, img, skipIndex);
 			
             // bottom
             rotation = rotation + 90;
@@ -235,7 +235,7 @@ namespace SELTANIA.Vision.Aztec
             global::Aztec.GridPoint pixLeft3 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight3 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge3 = global::Aztec.Segment.Between(pixLeft3, pixRight3);
-            int[] rval3 = this.ReadRow(edge3, sizeOfEdge, img, bullseyeThreshold);
+            int[] rval3 = this.ReadRow(edge3, sizeOfEdge, img, skipIndex);
             
             // left
             rotation = rotation + 90;
@@ -244,7 +244,7 @@ namespace SELTANIA.Vision.Aztec
             global::Aztec.GridPoint pixLeft4 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.GridPoint pixRight4 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge4 = global::Aztec.Segment.Between(pixLeft4, pixRight4);
-            int[] rval4 = this.ReadRow(edge4, sizeOfEdge, img, bullseyeThreshold);
+            int[] rval4 = this.ReadRow(edge4, sizeOfEdge, img, skipIndex);
             
             // The sides are stored one after another in the order top, right, bottom, left. This
             // assumes all four sides have the same length.
@@ -262,7 +262,7 @@ namespace SELTANIA.Vision.Aztec
             
             int[] cwData = new int[15];
             if (compact) {
-                int newOffset = 5;
+                int eccCount = 5;
                 for (int i=0;i<cwData.GetLength(0);i++) {
                     cwData[i] = 0;
                 }
@@ -272,21 +272,21 @@ namespace SELTANIA.Vision.Aztec
                     cwData[6-i] = bitArray.TakeFront(4);
                 }
                             
-                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
+                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-eccCount-1, eccCount);
                 cwData = decoder.Correct(cwData);
               
 			  // layer count
-                global::Aztec.BitBuffer bba = new global::Aztec.BitBuffer();
-                bba.AppendValue(cwData[6], 4);
-                bba.AppendValue(cwData[5], 4);
+                global::Aztec.BitBuffer modeData = new global::Aztec.BitBuffer();
+                modeData.AppendValue(cwData[6], 4);
+                modeData.AppendValue(cwData[5], 4);
                 
 
                 // Compact layout: 2 bits for layers and 6 bits for data codewords, each stored
                 // minus one. Example: bits 01 give 2 layers.
-                layerCount = bba.TakeFront(2) + 1;
-                dataCodewords = bba.TakeFront(6) + 1;
+                layerCount = modeData.TakeFront(2) + 1;
+                dataCodewords = modeData.TakeFront(6) + 1;
             } else {
-                int newOffset = 6;
+                int eccCount = 6;
                 for (int i=0;i<cwData.GetLength(0);i++) {
                     cwData[i] = 0;
                 }
@@ -294,21 +294,21 @@ namespace SELTANIA.Vision.Aztec
                     cwData[9-i] = bitArray.TakeFront(4);
                 }
                             
-                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-newOffset-1, newOffset);
+                global::Aztec.ReedSolomon decoder = new global::Aztec.ReedSolomon(4, new int[]{0x1, 0x1, 0x0, 0x0, 0x1}, 16-eccCount-1, eccCount);
                 cwData = decoder.Correct(cwData);
               
 			  // layer count
-                global::Aztec.BitBuffer bba = new global::Aztec.BitBuffer();
-                bba.AppendValue(cwData[9], 4);
-                bba.AppendValue(cwData[8], 4);
-                bba.AppendValue(cwData[7], 4);
-                bba.AppendValue(cwData[6], 4);
+                global::Aztec.BitBuffer modeData = new global::Aztec.BitBuffer();
+                modeData.AppendValue(cwData[9], 4);
+                modeData.AppendValue(cwData[8], 4);
+                modeData.AppendValue(cwData[7], 4);
+                modeData.AppendValue(cwData[6], 4);
                 
                                 
                 // Full layout: 5 bits for layers and 11 bits for data codewords, taken from the
                 // first four codewords, each stored minus one.
-                layerCount = bba.TakeFront(5) + 1;
-                dataCodewords = bba.TakeFront(11) + 1;
+                layerCount = modeData.TakeFront(5) + 1;
+                dataCodewords = modeData.TakeFront(11) + 1;
             }
             
             return cwData;
@@ -371,16 +371,16 @@ namespace SELTANIA.Vision.Aztec
         /// </summary>
         private int[] ReadRow(global::Aztec.Segment line, int count, RImage img, int skipIndex) {
             int[] result = new int[count];
-            double i1;
+            double spacing;
             if (skipIndex != -1) result = new int[count - 1];
-            i1 = line.Length() / (count - 1);
+            spacing = line.Length() / (count - 1);
 
 
             for (int i = 0; i < result.GetLength(0); i++) {
                 global::Aztec.GridPoint v;
-                v = line.PointAt(i * i1);
-                if (skipIndex != -1 && i >= skipIndex) v = line.PointAt((i + 1) * i1);
-                if (this.ReadModule(img, v, i1) == 1)
+                v = line.PointAt(i * spacing);
+                if (skipIndex != -1 && i >= skipIndex) v = line.PointAt((i + 1) * spacing);
+                if (this.ReadModule(img, v, spacing) == 1)
                     result[i] = 1;
                 else
                     result[i] = 0;
@@ -406,11 +406,11 @@ private int ReadModule(RImage img, global::Aztec.GridPoint v, double moduleSize)
  if(moduleSize > 7)
       size = 7;
 
-  double x25 = (double)v.X - (size-1)/2;
-  double y25 = (double)v.Y - (size-1)/2;
+  double left = (double)v.X - (size-1)/2;
+  double top = (double)v.Y - (size-1)/2;
   for(int y=0; y<size;y++){
       for(int x=0; x<size;x++){
-          pixel = img.GetPixelRounded(y25+y, x25+x);
+          pixel = img.GetPixelRounded(top+y, left+x);
           if(pixel == RImage.White)
               count++;
      }
@@ -427,7 +427,7 @@ private int ReadModule(RImage img, global::Aztec.GridPoint v, double moduleSize)
 /// </summary>
 private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 	// フラッドフィル要領で探索
-		System.Collections.ArrayList reader = new System.Collections.ArrayList();
+		System.Collections.ArrayList regions = new System.Collections.ArrayList();
 		System.Collections.ArrayList candidates = new System.Collections.ArrayList();
 		binarizedImage.ResetMarks();
 		int height = binarizedImage.Height();
@@ -437,11 +437,11 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 			if(!binarizedImage.IsMarked(x,y)){
 			if(binarizedImage.GetPixel(y, x) == RImage.White)
 			{
-				global::Aztec.Blob bl = new global::Aztec.Blob(binarizedImage, new global::Aztec.GridPoint(x, y), null);
-				if(bl.Area() > (minModuleSize*minModuleSize)
-				 && bl.Area() < maxModuleSize*maxModuleSize*16)
+				global::Aztec.Blob blob = new global::Aztec.Blob(binarizedImage, new global::Aztec.GridPoint(x, y), null);
+				if(blob.Area() > (minModuleSize*minModuleSize)
+				 && blob.Area() < maxModuleSize*maxModuleSize*16)
 					{
-					reader.Add((object)bl);
+					regions.Add((object)blob);
 					}
 			}
 			}
@@ -450,29 +450,29 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 		
 		// ～地形 合体
 		
-		for(int i=0;i<reader.Count;i++){
-			global::Aztec.Blob reg1 = (global::Aztec.Blob)reader[i];
-			for(int j=i+1;j<reader.Count;j++){
-				global::Aztec.Blob reg2 = (global::Aztec.Blob)reader[j];
+		for(int i=0;i<regions.Count;i++){
+			global::Aztec.Blob reg1 = (global::Aztec.Blob)regions[i];
+			for(int j=i+1;j<regions.Count;j++){
+				global::Aztec.Blob reg2 = (global::Aztec.Blob)regions[j];
 				
 				if((System.Math.Abs(reg1.Center().X - reg2.Center().X) < minModuleSize)
 				 && (System.Math.Abs(reg1.Center().Y - reg2.Center().Y) < minModuleSize)){
-					int e1 = reg1.Area();
-					int e2 = reg2.Area();
-					double dv;
-					if(e1 < e2){
-							dv = (double)e2/e1;
+					int area1 = reg1.Area();
+					int area2 = reg2.Area();
+					double ratio;
+					if(area1 < area2){
+							ratio = (double)area2/area1;
 						// The larger area must be 15 to 19 times the smaller one, around the
 						// expected ratio of 16. Pairs with equal areas are never paired.
-						if(dv >= 15 && dv <= 19)
-							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((e1+e2)/17))));
+						if(ratio >= 15 && ratio <= 19)
+							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((area1+area2)/17))));
 					}
 					
-					if(e1 > e2){
-						dv = (double)e1/e2;
+					if(area1 > area2){
+						ratio = (double)area1/area2;
 						
-						if(dv >= 15 && dv <= 19)
-							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((e1+e2)/17))));				
+						if(ratio >= 15 && ratio <= 19)
+							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((area1+area2)/17))));				
 					}
 				}
 			}
