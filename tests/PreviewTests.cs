@@ -38,7 +38,7 @@ public class PreviewTests
         Assert.Equal(Color.Red.ToArgb(), segments.GetPixel(30, 50).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), segments.GetPixel(30, 52).ToArgb());
         ArrayList points = new ArrayList();
-        points.Add((object)new GridPoint(10, 12));
+        points.Add(new GridPoint(10, 12));
         Bitmap dots = ShowAndPress(() => PreviewForm.SharedInstance.Show(image, points, "points"));
         Assert.Equal(Color.Red.ToArgb(), dots.GetPixel(10, 12).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), dots.GetPixel(30, 50).ToArgb());

@@ -58,8 +58,8 @@ public class RegionTests
     {
         RImage bw = Binarized();
         ArrayList regions = new ArrayList();
-        regions.Add((object)new Blob(bw, new GridPoint(29, 29), null));
-        regions.Add((object)new Blob(bw, new GridPoint(21, 29), null));
+        regions.Add(new Blob(bw, new GridPoint(29, 29), null));
+        regions.Add(new Blob(bw, new GridPoint(21, 29), null));
         BoundingQuad quad = new BoundingQuad(regions);
         Assert.Equal(new[] { 28.0, 28, 30, 30, 39, 39, 37, 37 }, new[] { quad.corner1.X, quad.corner1.Y, quad.corner2.X, quad.corner2.Y, quad.corner3.X, quad.corner3.Y, quad.corner4.X, quad.corner4.Y });
         Assert.Equal(2, quad.GetSegments().Length);

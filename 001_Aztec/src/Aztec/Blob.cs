@@ -28,7 +28,7 @@ namespace Aztec {
         count++;
         sumX += p.X;
         sumY += p.Y;
-        if (points != null) points.Add((object)p);
+        if (points != null) points.Add(p);
         if (p.X + p.Y < TopLeftX + TopLeftY) { TopLeftX = p.X; TopLeftY = p.Y; }
         if (p.X + p.Y > BottomRightX + BottomRightY) { BottomRightX = p.X; BottomRightY = p.Y; }
         if (p.X - p.Y > TopRightX - TopRightY) { TopRightX = p.X; TopRightY = p.Y; }

@@ -49,7 +49,7 @@ namespace Aztec {
 		
 		for(int i=0; i<edges.Count; i++){
             Blob region = (Blob)edges[i];
-            segments.Add((object)region.Diagonal());
+            segments.Add(region.Diagonal());
 		}
 		
 		return segments;

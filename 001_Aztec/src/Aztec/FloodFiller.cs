@@ -13,7 +13,7 @@ namespace Aztec {
 			image = image0;
             if (resetMarks) image.ResetMarks();
 			image.MarkPoint(seedPoint);
-			queue.Add((object) seedPoint);
+			queue.Add(seedPoint);
 		}
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Aztec {
 				if(pt2 != null && !(image.IsMarked(pt2))){
 					image.MarkPoint(pt2);
 					if(image.GetPixel(pt2) == SELTANIA.Vision.RImage.White){
-						queue.Add((object) pt2);
+						queue.Add(pt2);
 					}
 				} 
 

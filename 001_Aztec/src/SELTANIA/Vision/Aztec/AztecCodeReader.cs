@@ -167,7 +167,7 @@ namespace SELTANIA.Vision.Aztec
 				        }
 
 
-                            rList.Add((object)resultCode);
+                            rList.Add(resultCode);
                             // Stops trying further border lines of this candidate once one of them
                             // has decoded.
                             if (resultCode.isDecodingSuccessfull()) break;
@@ -406,8 +406,8 @@ private int ReadModule(RImage img, global::Aztec.GridPoint v, double moduleSize)
  if(moduleSize > 7)
       size = 7;
 
-  double left = (double)v.X - (size-1)/2;
-  double top = (double)v.Y - (size-1)/2;
+  double left = v.X - (size-1)/2;
+  double top = v.Y - (size-1)/2;
   for(int y=0; y<size;y++){
       for(int x=0; x<size;x++){
           pixel = img.GetPixelRounded(top+y, left+x);
@@ -441,7 +441,7 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 				if(blob.Area() > (minModuleSize*minModuleSize)
 				 && blob.Area() < maxModuleSize*maxModuleSize*16)
 					{
-					regions.Add((object)blob);
+					regions.Add(blob);
 					}
 			}
 			}
@@ -465,14 +465,14 @@ private System.Collections.ArrayList FindCandidates(RImage binarizedImage){
 						// The larger area must be 15 to 19 times the smaller one, around the
 						// expected ratio of 16. Pairs with equal areas are never paired.
 						if(ratio >= 15 && ratio <= 19)
-							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((area1+area2)/17))));
+							 candidates.Add(new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg1, reg2, System.Math.Sqrt((area1+area2)/17))));
 					}
 					
 					if(area1 > area2){
 						ratio = (double)area1/area2;
 						
 						if(ratio >= 15 && ratio <= 19)
-							 candidates.Add((object)new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((area1+area2)/17))));				
+							 candidates.Add(new global::Aztec.ValueHolder(new global::Aztec.TimeRange(reg2, reg1, System.Math.Sqrt((area1+area2)/17))));				
 					}
 				}
 			}
