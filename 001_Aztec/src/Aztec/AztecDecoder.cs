@@ -82,19 +82,14 @@ namespace Aztec {
       for (var i = 0; i < block.GetLength(0); i++) block[i] = 0;
       if (words.GetLength(0) > block.GetLength(0)) throw new DecodeException (Resources.Messages.b());
       for (var i = 0; i < words.GetLength(0); i++) block[i] = words[i];
-      int[] polynomial = null;
-      var primitive = 67;
-      polynomial = new int[] {1, 1, 0, 0, 0, 0, 1};
+      int[] polynomial = new int[] {1, 1, 0, 0, 0, 0, 1};
       if (wordSize == 8) {
-        primitive = 301;
         polynomial = new int[] {1, 0, 1, 1, 0, 1, 0, 0, 1};
       }
       if (wordSize == 10) {
-        primitive = 1033;
         polynomial = new int[] {1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 1};
       }
       if (wordSize == 12) {
-        primitive = 4201;
         polynomial = new int[] {1, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0, 0, 1};
       }
       if (layer < 0 || layer >= LayerTable.GetLength(0)) throw new DecodeException (Resources.Messages.b());
@@ -132,21 +127,17 @@ namespace Aztec {
       return buffer;
     }
     protected void ReadHeader(int wordSize, BitBuffer buffer) {
-      int[] headerData;
       if (buffer.PeekFront(5) == LatchMixed) {
         if ((buffer.PeekFront(10) & 31) == MixedLatchUpper) {
           buffer.TakeFront(5);
           buffer.TakeFront(5);
           if (buffer.PeekFront(5) == this.LookupCodeword(32, ModeUpper)) {
             buffer.TakeFront(5);
-            headerData = this.ReadCodewords(wordSize, buffer, 0, true, ModeUpper, false, false);
+            this.ReadCodewords(wordSize, buffer, 0, true, ModeUpper, false, false);
             buffer.TakeFront(5);
           }
-          var value = 0;
-          value = buffer.TakeFront(5) - 1;
-          this.Layers = value;
-          value = buffer.TakeFront(5) - 1;
-          this.LayerIndex = value;
+          this.Layers = buffer.TakeFront(5) - 1;
+          this.LayerIndex = buffer.TakeFront(5) - 1;
         }
       }
     }
@@ -171,7 +162,6 @@ namespace Aztec {
       var mode = startMode;
       var shiftCount = 0;
       var previousMode = -1;
-      var lastValue = -1;
       var code = -1;
       this.ReadHeader(wordSize, buffer);
       while (buffer.GetLength() > 0 && (count <= 0 || outCount < count)) {
@@ -350,7 +340,7 @@ namespace Aztec {
                   buffer.TakeFront(5);
                   var flagLength = buffer.TakeFront(3);
                   if (flagLength != 0) {
-                    int[] flagData = this.ReadCodewords(wordSize, buffer, flagLength, false, ModeDigit, false, false);
+                    this.ReadCodewords(wordSize, buffer, flagLength, false, ModeDigit, false, false);
                   }
                   shiftCount++;
                   continue;

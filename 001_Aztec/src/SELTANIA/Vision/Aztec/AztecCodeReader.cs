@@ -45,8 +45,7 @@ namespace SELTANIA.Vision.Aztec
 			if (applyContrast) {
 				// Works on inputImage before binarization, so the contrast step must stay ahead of
 				// the thresholding below.
-				global::Aztec.Contrast tf = new global::Aztec.Contrast(inputImage);
-				tf.Stretch();
+				new global::Aztec.Contrast(inputImage).Stretch();
 			}
 
 			// 2値化画像を用意
@@ -209,40 +208,38 @@ namespace SELTANIA.Vision.Aztec
             }
             
             // top
-            double mSize = moduleSize;
-            
-            global::Aztec.GridPoint pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
+            global::Aztec.GridPoint pix = pixel.PointAt(pixel.X, pixel.Y, rotation, moduleSize * offset);
             // The row runs half a side width each way from the point on the ring. For a compact
             // symbol that is (7 - 1) / 2 = 3 modules each way.
-            global::Aztec.GridPoint pixLeft = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.GridPoint pixRight = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixLeft = pix.PointAt(pix.X, pix.Y, rotation - 90, moduleSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight = pix.PointAt(pix.X, pix.Y, rotation + 90, moduleSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge = global::Aztec.Segment.Between(pixLeft, pixRight);
             int[] rval1 = this.ReadRow(edge, sizeOfEdge, img, skipIndex);
             
             // right
             rotation = rotation + 90;
             
-            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
-            global::Aztec.GridPoint pixLeft2 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.GridPoint pixRight2 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, moduleSize * offset);
+            global::Aztec.GridPoint pixLeft2 = pix.PointAt(pix.X, pix.Y, rotation - 90, moduleSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight2 = pix.PointAt(pix.X, pix.Y, rotation + 90, moduleSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge2 = global::Aztec.Segment.Between(pixLeft2, pixRight2);
             int[] rval2 = this.ReadRow(edge2, sizeOfEdge, img, skipIndex);
 			
             // bottom
             rotation = rotation + 90;
             
-            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
-            global::Aztec.GridPoint pixLeft3 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.GridPoint pixRight3 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, moduleSize * offset);
+            global::Aztec.GridPoint pixLeft3 = pix.PointAt(pix.X, pix.Y, rotation - 90, moduleSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight3 = pix.PointAt(pix.X, pix.Y, rotation + 90, moduleSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge3 = global::Aztec.Segment.Between(pixLeft3, pixRight3);
             int[] rval3 = this.ReadRow(edge3, sizeOfEdge, img, skipIndex);
             
             // left
             rotation = rotation + 90;
             
-            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, mSize * offset);
-            global::Aztec.GridPoint pixLeft4 = pix.PointAt(pix.X, pix.Y, rotation - 90, mSize * ((sizeOfEdge-1)/2));
-            global::Aztec.GridPoint pixRight4 = pix.PointAt(pix.X, pix.Y, rotation + 90, mSize * ((sizeOfEdge-1)/2));
+            pix = pixel.PointAt(pixel.X, pixel.Y, rotation, moduleSize * offset);
+            global::Aztec.GridPoint pixLeft4 = pix.PointAt(pix.X, pix.Y, rotation - 90, moduleSize * ((sizeOfEdge-1)/2));
+            global::Aztec.GridPoint pixRight4 = pix.PointAt(pix.X, pix.Y, rotation + 90, moduleSize * ((sizeOfEdge-1)/2));
             global::Aztec.Segment edge4 = global::Aztec.Segment.Between(pixLeft4, pixRight4);
             int[] rval4 = this.ReadRow(edge4, sizeOfEdge, img, skipIndex);
             
@@ -346,10 +343,9 @@ namespace SELTANIA.Vision.Aztec
             
 
 			
-            double moduleSize2 = moduleSize;
             for (int i = 0; i < columnCount; i++) {
                 global::Aztec.GridPoint topLeft = pixel.PointAt(pixel.X, pixel.Y, rotation - 90, moduleSize * (rowCount - 1) / 2);
-                global::Aztec.GridPoint topCenter = topLeft.PointAt(topLeft.X, topLeft.Y, rotation, moduleSize2 * ((columnCount - 1) / 2 - i));
+                global::Aztec.GridPoint topCenter = topLeft.PointAt(topLeft.X, topLeft.Y, rotation, moduleSize * ((columnCount - 1) / 2 - i));
                 global::Aztec.GridPoint topRight = topLeft.PointAt(topCenter.X, topCenter.Y, rotation + 90, moduleSize * (rowCount - 1));
 
                 global::Aztec.Segment rowLine = global::Aztec.Segment.Between(topCenter, topRight);
