@@ -367,11 +367,11 @@ namespace Aztec {
     }
     protected int FindColumnIndex(int value) {
       for (int row = 0; row < CharacterTable.GetLength(0); row++) {
-        if (CharacterTable[row][1] == value) return 1;
-        if (CharacterTable[row][2] == value) return 2;
-        if (CharacterTable[row][3] == value) return 3;
-        if (CharacterTable[row][4] == value) return 4;
-        if (CharacterTable[row][5] == value) return 5;
+        if (CharacterTable[row][ModeUpper] == value) return ModeUpper;
+        if (CharacterTable[row][ModeLower] == value) return ModeLower;
+        if (CharacterTable[row][ModeMixed] == value) return ModeMixed;
+        if (CharacterTable[row][ModePunct] == value) return ModePunct;
+        if (CharacterTable[row][ModeDigit] == value) return ModeDigit;
       }
       return -1;
     }
