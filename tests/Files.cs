@@ -28,8 +28,8 @@ static class Files
     static string FindSampleDir()
     {
         string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "002_part"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "002_part");
+        while (!Directory.Exists(Path.Combine(dir, "AztecSample"))) dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "AztecSample");
     }
 
     /// <summary>
